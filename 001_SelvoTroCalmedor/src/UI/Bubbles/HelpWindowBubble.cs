@@ -1,0 +1,121 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using SelvoTro.Calmedor.Services;
+
+namespace SelvoTro.Calmedor.UI.Bubbles
+{
+    class HelpWindowBubble : IBubble
+    {
+        private const string HelpFileName = "Calmedor.chm";
+        private Process helpProcess;
+        private readonly IMessagesService messagesService;
+        private readonly IApplicationService applicationService;
+        private bool disposed;
+        private readonly object synchronizer = new object();
+
+        public HelpWindowBubble(IMessagesService messagesService, IApplicationService applicationService)
+        {
+            if (messagesService == null)
+                throw new ArgumentNullException("messagesService");
+            if (applicationService == null)
+                throw new ArgumentNullException("applicationService");
+
+            this.messagesService = messagesService;
+            this.applicationService = applicationService;
+        }
+
+        public void DisplayWindow()
+        {
+            lock (synchronizer)
+            {
+                // Closing first keeps at most one viewer tracked at a time.
+                CloseProcessIfRunning();
+                StartNewProcess();
+            }
+        }
+
+        private void CloseProcessIfRunning()
+        {
+            if (helpProcess == null)
+                return;
+
+            if (helpProcess.HasExited)
+                return;
+
+            // True means only that the close request was sent, not that the viewer has exited; it
+            // is left to exit by itself.
+            if (helpProcess.CloseMainWindow())
+                return;
+
+            helpProcess.Kill();
+            helpProcess.Dispose();
+        }
+
+        private void StartNewProcess()
+        {
+            string helpFilePath = Path.Combine(applicationService.GetApplicationLocation(), HelpFileName);
+
+            if (!File.Exists(helpFilePath))
+                throw new HelpFileMissingException();
+
+            helpProcess = new Process();
+            helpProcess.StartInfo.FileName = helpFilePath;
+            // Without this the Process never raises Exited, and the handler would never release
+            // it.
+            helpProcess.EnableRaisingEvents = true;
+            helpProcess.Exited += HandleProcessExited;
+            helpProcess.Start();
+        }
+
+        private void HandleProcessExited(object sender, EventArgs e)
+        {
+            try
+            {
+                // Exited is raised on a thread-pool thread, so this lock stops it interleaving
+                // with the swap in DisplayWindow.
+                lock (synchronizer)
+                {
+                    // Exited from a viewer that DisplayWindow has since replaced must not dispose
+                    // or clear the current one.
+                    if (sender == helpProcess)
+                    {
+                        helpProcess.Dispose();
+                        helpProcess = null;
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                messagesService.DisplayError(exception);
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void Dispose(bool disposing)
+        {
+            if (disposed)
+                return;
+
+            // From the finalizer the Process may already be finalized, so only an explicit Dispose
+            // touches it.
+            if (disposing)
+            {
+                if (helpProcess != null)
+                    helpProcess.Dispose();
+            }
+
+            disposed = true;
+        }
+
+        ~HelpWindowBubble()
+        {
+            Dispose(false);
+        }
+    }
+}

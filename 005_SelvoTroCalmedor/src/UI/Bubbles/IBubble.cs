@@ -1,0 +1,10 @@
+namespace SelvoTro.Calmedor.UI.Bubbles
+{
+    public interface IBubble
+    {
+        /// <summary>
+        /// Shows the bubble as its own small window.
+        /// </summary>
+        void DisplayWindow();
+    }
+}

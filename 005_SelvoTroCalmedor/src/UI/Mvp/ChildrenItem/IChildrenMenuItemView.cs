@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using SelvoTro.Calmedor.UI.Mvp.CommandedItem;
+
+namespace SelvoTro.Calmedor.UI.Mvp.ChildrenItem
+{
+    public interface IChildrenMenuItemView : ICommandedItemView
+    {
+        void ClearChildren();
+        /// <summary>
+        /// Adds after any existing children; call ClearChildren first to replace them.
+        /// </summary>
+        void AddChildren(IEnumerable<MenuItemModel> items);
+    }
+}
