@@ -5,7 +5,7 @@ namespace SelvoTro.Calmedor.Zaz.Search
 	/// </summary>
 	public enum SearchPatternType
     {
-	    Text,
+	    PlainText,
         Wildcards,
         RegEx
     }

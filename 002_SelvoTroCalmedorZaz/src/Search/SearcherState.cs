@@ -1,11 +1,11 @@
 namespace SelvoTro.Calmedor.Zaz.Search
 {
     /// <summary>
-    /// Ready when idle, Working while a search runs.
+    /// Ready when idle, Searching while a search runs.
     /// </summary>
     public enum SearcherState
     {
         Ready,
-        Working
+        Searching
     }
 }

@@ -46,6 +46,19 @@ namespace SelvoTro.Calmedor.Zaz.Serialization
         /// <exception cref="AzzSerializerException">Throws this exception if the deserilazation failes.</exception>
         private static AzzCatalog DeserializeInternal(XmlReader reader)
         {
+            try
+            {
+                return DeserializeRoot(reader);
+            }
+            catch (Exception ex) when (ex is XmlException || ex is FormatException)
+            {
+                // Malformed XML and bad Base64 image data are data errors too.
+                throw new AzzSerializerException(ex.Message, ex);
+            }
+        }
+
+        private static AzzCatalog DeserializeRoot(XmlReader reader)
+        {
             AzzCatalog azzCatalog = null;
 
             // Skips the XML declaration and other non-element nodes before the root. Only the

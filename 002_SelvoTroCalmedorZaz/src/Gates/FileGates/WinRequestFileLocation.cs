@@ -1,7 +1,7 @@
 using System.IO;
 using System.Windows.Forms;
 
-namespace SelvoTro.Zaz.Gates.FileGates
+namespace SelvoTro.Calmedor.Zaz.Gates.FileGates
 {
     /// <summary>
     /// Shows an open or save dialog depending on ActionType and wraps the chosen path in a
@@ -116,10 +116,8 @@ namespace SelvoTro.Zaz.Gates.FileGates
                 case GateActionType.Save:
                     using (SaveFileDialog dialog = new SaveFileDialog())
                     {
-                        // The title is a format string with "catalog" as {0}, so "Save {0}" shows
-                        // "Save catalog" and a literal brace must be doubled or string.Format
-                        // throws.
-                        dialog.Title = string.Format(dialogTitle, "catalog");
+                        // The caller passes the title already formatted.
+                        dialog.Title = dialogTitle;
                         dialog.Filter = dialogFilter;
                         dialog.FilterIndex = dialogFilterIndex;
                         dialog.InitialDirectory = initialDirectory;

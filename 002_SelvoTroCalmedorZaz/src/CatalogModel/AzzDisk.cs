@@ -1,60 +1,41 @@
 using System;
 
-namespace SelvoTro.Zaz
+namespace SelvoTro.Calmedor.Zaz.CatalogModel
 {
     /// <summary>
     /// This class represents a disk existing in a catalog.
     /// </summary>
-    public class AzzDisk
+    public class AzzDisk : AzzItemBase
     {
         protected AzzCatalog parentCatalog;
-        private string description;
         private System.IO.DriveType mediaType;
         private long totalSize;
         private long freeSpace;
+        private DateTime createdDate;
         private DateTime lastUpdatedDate;
-        /// <summary>
-        /// Location is not written or read by AzzSerializer, so it is not kept across a save and
-        /// load.
-        /// </summary>
-        private string location;
         private AzzRootDirectory rootDirectory;
         /// <summary>
-        /// Name, path and volume label start empty rather than null, while description starts null.
+        /// Path and volume label start empty rather than null.
         /// </summary>
-        protected string name = string.Empty;
         private string path = string.Empty;
         private string volumeLabel = string.Empty;
-
-        /// <summary>
-        /// The Name of the current disk.
-        /// </summary>
-        public string Name
-        {
-            get { return name; }
-            set { name = value; }
-        }
-
-        /// <summary>
-        /// Gets or sets the descriptions of the current disk.
-        /// </summary>
-        public string Description
-        {
-            get { return description; }
-            // Empty strings are stored as null, so Description is always either null or non-empty,
-            // and the serializer then omits it.
-            set { description = string.IsNullOrEmpty(value) ? null : value; }
-        }
 
         /// <summary>
         /// Gets the reference to the current catalog that contains the current disk.
         /// </summary>
         public AzzCatalog ParentCatalog
         {
-            // The disk never sets this itself; the code that places the disk in a catalog must
-            // assign it.
+            // The disk never sets this itself; the catalog that takes the disk assigns it.
             get { return parentCatalog; }
-            set {parentCatalog = value;}
+            internal set {parentCatalog = value;}
+        }
+
+        /// <summary>
+        /// The catalog that contains the disk.
+        /// </summary>
+        public override AzzItemBase ParentCalmedorItem
+        {
+            get { return parentCatalog; }
         }
 
         /// <summary>
@@ -63,7 +44,7 @@ namespace SelvoTro.Zaz
         public string Path
         {
             get { return path; }
-            set { path = value; }
+            set { path = value; OnChanged(); }
         }
 
         /// <summary>
@@ -72,34 +53,51 @@ namespace SelvoTro.Zaz
         public System.IO.DriveType MediaType
         {
             get { return mediaType; }
-            set { mediaType = value; }
+            set { mediaType = value; OnChanged(); }
         }
 
         /// <summary>
         /// Gets or sets the volume that was detected while scanning the current disk.
         /// </summary>
-        public string VolumeLabel
+        public string MediaVolumeLabel
         {
             get { return volumeLabel; }
-            set { volumeLabel = value; }
+            set { volumeLabel = value; OnChanged(); }
         }
 
         /// <summary>
         /// Gets or sets the total size of the current disk.
         /// </summary>
-        public long TotalSize
+        public long MediaSize
         {
             get { return totalSize; }
-            set { totalSize = value; }
+            set { totalSize = value; OnChanged(); }
         }
 
         /// <summary>
         /// Gets or sets the free space left on the current disk.
         /// </summary>
-        public long FreeSpace
+        public long MediaFreeSpace
         {
             get { return freeSpace; }
-            set { freeSpace = value; }
+            set { freeSpace = value; OnChanged(); }
+        }
+
+        /// <summary>
+        /// Gets the number of bytes catalogued on the current disk.
+        /// </summary>
+        public long Size
+        {
+            get { return rootDirectory == null ? 0 : rootDirectory.Size; }
+        }
+
+        /// <summary>
+        /// Gets or sets the date that tells when the current disk was first scanned.
+        /// </summary>
+        public DateTime CreatedDate
+        {
+            get { return createdDate; }
+            set { createdDate = value; OnChanged(); }
         }
 
         /// <summary>
@@ -108,16 +106,7 @@ namespace SelvoTro.Zaz
         public DateTime LastUpdatedDate
         {
             get { return lastUpdatedDate; }
-            set { lastUpdatedDate = value; }
-        }
-
-        /// <summary>
-        /// Gets or sets the location of the disk inside the catalog.
-        /// </summary>
-        public string Location
-        {
-            get { return location; }
-            set { location = value; }
+            set { lastUpdatedDate = value; OnChanged(); }
         }
 
         /// <summary>
@@ -131,7 +120,11 @@ namespace SelvoTro.Zaz
             }
             set
             {
+                // Sets the back-link that GetParentDisk follows.
                 rootDirectory = value;
+                if (rootDirectory != null)
+                    rootDirectory.ParentDisk = this;
+                OnChanged();
             }
         }
 
@@ -155,7 +148,7 @@ namespace SelvoTro.Zaz
         /// <summary>
         /// Gets the total number of directories found in the whole disk.
         /// </summary>
-        public int TotalDirs
+        public int TotalDirectories
         {
             get
             {
@@ -164,29 +157,19 @@ namespace SelvoTro.Zaz
                     return 0;
                 }
 
-                return rootDirectory.TotalDirs;
+                return rootDirectory.TotalDirectories;
             }
         }
 
         /// <summary>
         /// Initializes a new instance of the <b>AzzDisk</b> class.
         /// </summary>
-        public AzzDisk()
+        public AzzDisk(string name, string description, string path, System.IO.DriveType mediaType)
         {
-        }
-
-        /// <summary>
-        /// The RootDirectory setter does not set the back-link, so this sets ParentDisk and then
-        /// lets the root check its own subtree. Call it after assigning a root, e.g. after
-        /// deserialization.
-        /// </summary>
-        public void CheckIntegrity()
-        {
-            if (rootDirectory != null)
-            {
-                rootDirectory.ParentDisk = this;
-                rootDirectory.CheckIntegrity();
-            }
+            this.name = name;
+            this.description = string.IsNullOrEmpty(description) ? null : description;
+            this.path = path;
+            this.mediaType = mediaType;
         }
     }
 }

@@ -1,6 +1,7 @@
+using System;
 using System.Collections.Generic;
 
-namespace SelvoTro.Zaz
+namespace SelvoTro.Calmedor.Zaz.CatalogModel
 {
     /// <summary>
     /// Provides the base features and data structure of a root directory.
@@ -20,9 +21,17 @@ namespace SelvoTro.Zaz
         public AzzDisk ParentDisk
         {
             get { return parentDisk; }
-            // Util.GetDiskOf and Util.GetCatalogOf rely on this link. A root left without a disk
-            // makes both return null.
-            set { parentDisk = value; }
+            // GetParentDisk and GetParentCatalog rely on this link. A root left without a disk
+            // makes both return null. AzzDisk.RootDirectory sets it.
+            internal set { parentDisk = value; }
+        }
+
+        /// <summary>
+        /// The disk to which this directory is a root directory.
+        /// </summary>
+        public override AzzItemBase ParentCalmedorItem
+        {
+            get { return parentDisk; }
         }
 
 
@@ -31,7 +40,7 @@ namespace SelvoTro.Zaz
         /// </summary>
         /// <param name="name">The name of the folder.</param>
         public AzzRootDirectory(string name)
-            : base(name)
+            : base(name, null, null, false, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, false, false, false, false, null, null)
         {}
 
         /// <summary>
@@ -48,9 +57,8 @@ namespace SelvoTro.Zaz
             
             rootDir.name        = azzDirectory.Name;
             rootDir.description = azzDirectory.Description;
-            // Size is copied as it is. TotalFiles and TotalDirs stay zero on the new root until
-            // CheckIntegrity runs on it.
-            rootDir.size        = azzDirectory.Size;
+            rootDir.image       = azzDirectory.Image;
+            rootDir.isBroken    = azzDirectory.IsBroken;
             rootDir.createdDate = azzDirectory.CreatedDate;
             rootDir.lastModifiedDate = azzDirectory.LastModifiedDate;
             rootDir.lastAccessedDate = azzDirectory.LastAccessedDate;
@@ -66,6 +74,9 @@ namespace SelvoTro.Zaz
             IEnumerator<AzzFile> files = azzDirectory.GetFilesEnumerator();
             while(files.MoveNext())
                 rootDir.AddFile(files.Current);
+
+            // Size, TotalFiles and TotalDirectories are computed again from the children.
+            rootDir.CheckIntegrity();
 
             return rootDir;
         }

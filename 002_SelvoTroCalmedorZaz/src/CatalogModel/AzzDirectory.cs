@@ -1,6 +1,7 @@
+using System;
 using System.Collections.Generic;
 
-namespace SelvoTro.Zaz
+namespace SelvoTro.Calmedor.Zaz.CatalogModel
 {
     /// <summary>
     /// Provides the base features and data structure of a directory.
@@ -11,8 +12,8 @@ namespace SelvoTro.Zaz
         // ------------------------------
         private int totalFiles;
         /// <summary>
-        /// These totals are refreshed only by CheckIntegrity. AddFile and AddDir leave them
-        /// unchanged until it runs again.
+        /// These totals are refreshed only by CheckIntegrity, which the constructor runs. AddFile
+        /// and AddDir leave them unchanged until it runs again.
         /// </summary>
         private int totalDirs;
 
@@ -28,7 +29,7 @@ namespace SelvoTro.Zaz
         /// <summary>
         /// The total amount of sub-directories that are currently stored under this directory.
         /// </summary> 
-        public int TotalDirs
+        public int TotalDirectories
         {
             get { return totalDirs; }
         }
@@ -39,12 +40,26 @@ namespace SelvoTro.Zaz
         private List<AzzDirectory> dirs = new List<AzzDirectory>();
 
         /// <summary>
-        /// Initializes a new instance of the AzzDirectory class, with the specified name.
+        /// Initializes a new instance of the AzzDirectory class, with the specified children. Its
+        /// size and totals are computed from them; either list can be null.
         /// </summary>
         /// <param name="name">The name of the folder.</param>
-        public AzzDirectory(string name)
-            : base(name)
-        {}
+        public AzzDirectory(string name, string description, AzzImage image, bool isBroken,
+                            DateTime created, DateTime modified, DateTime accessed,
+                            bool archive, bool hidden, bool system, bool readOnly,
+                            List<AzzFile> files, List<AzzDirectory> directories)
+            : base(name, description, image, isBroken, created, modified, accessed, archive, hidden, system, readOnly)
+        {
+            if (directories != null)
+                foreach (AzzDirectory directory in directories)
+                    AddDir(directory);
+
+            if (files != null)
+                foreach (AzzFile file in files)
+                    AddFile(file);
+
+            CheckIntegrity();
+        }
 
         /// <summary>
         /// The amount of files that are inside this directory.
@@ -58,7 +73,7 @@ namespace SelvoTro.Zaz
         /// Adds a file to this directory.
         /// </summary>
         /// <param name="file">The file to be added.</param>
-        public void AddFile(AzzFile file)
+        protected void AddFile(AzzFile file)
         {
             // The parent link lets Util walk up to the root. A file added to two directories keeps
             // only the last one as parent.
@@ -100,7 +115,7 @@ namespace SelvoTro.Zaz
         /// Adds a directory as sub-directory.
         /// </summary>
         /// <param name="dir">The directory to be added.</param>
-        public void AddDir(AzzDirectory dir)
+        protected void AddDir(AzzDirectory dir)
         {
             dir.parent = this;
             dirs.Add(dir);
@@ -128,7 +143,7 @@ namespace SelvoTro.Zaz
         /// <summary>
         /// This method computes the totalFiles, totalDirs and size and assigns the parent for child objects.
         /// </summary>
-        public void CheckIntegrity()
+        protected void CheckIntegrity()
         {
             // The walk is depth-first, so each child's totals are current before they are summed
             // here. Example: sub-directories holding 3 and 4 files, plus 2 files here, give

@@ -1,7 +1,7 @@
 using System;
-using SelvoTro.Zaz.Gates;
+using SelvoTro.Calmedor.Zaz.Gates;
 
-namespace SelvoTro.Zaz
+namespace SelvoTro.Calmedor.Zaz.CatalogModel
 {
     /// <summary>
     /// Provides auxiliary data about a catalog while loaded in memory.
@@ -23,11 +23,6 @@ namespace SelvoTro.Zaz
         /// The gate by which the catalog was loaded and which should be used to save the catalog back.
         /// </summary>
         private IGate gate;
-
-        /// <summary>
-        /// True if the catalog was changed after it was loaded or last save.
-        /// </summary>
-        private bool isChanged;
 
 
         /// <summary>
@@ -58,17 +53,6 @@ namespace SelvoTro.Zaz
         }
 
         /// <summary>
-        /// True if the catalog was changed after it was loaded or last save.
-        /// </summary>
-        public bool IsChanged
-        {
-            get { return isChanged; }
-            // Nothing in this class sets this when the catalog is edited; callers mark it.
-            // FileGate.LoadCatalog resets it to false.
-            set { isChanged = value; }
-        }
-
-        /// <summary>
         /// Initializes a new instance of the CatalogBox class.
         /// </summary>
         /// <param name="catalog">The catalog to be associated with this box.</param>
@@ -77,7 +61,7 @@ namespace SelvoTro.Zaz
             // A box always holds a catalog. Location and Gate may stay null until a gate loads or
             // saves it.
             if (catalog == null)
-                throw new ArgumentNullException();
+                throw new ArgumentNullException("catalog");
 
             this.catalog = catalog;
         }

@@ -1,7 +1,8 @@
 using System;
 using System.Runtime.Serialization;
+using SelvoTro.Calmedor.Zaz.Properties;
 
-namespace SelvoTro.Zaz.Gates.FileGates
+namespace SelvoTro.Calmedor.Zaz.Serialization
 {
     /// <summary>
     /// Is the base exception for errors that can occur when using the AzzSerializer.
@@ -14,7 +15,7 @@ namespace SelvoTro.Zaz.Gates.FileGates
         /// Serializable and has the serialization constructor, so its message and inner exception
         /// survive serialization.
         /// </summary>
-        private const string MESSAGE = "Internal error in AzzSerializer.";
+        private static readonly string MESSAGE = XmlSerializerResources.InternalError_UnknownError;
 
         /// <summary>
         /// Initializes a new instance of the AzzSerializerException class.
