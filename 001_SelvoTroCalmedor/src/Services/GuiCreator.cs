@@ -1,4 +1,5 @@
 using SelvoTro.Calmedor.UI.Mvp;
+using SelvoTro.Calmedor.UI.Mvp.Window;
 using Ninject;
 
 namespace SelvoTro.Calmedor.Services
@@ -27,6 +28,22 @@ namespace SelvoTro.Calmedor.Services
             TPresenter presenter = CreatePresenter<TPresenter>();
 
             presenter.View = view;
+
+            return presenter;
+        }
+
+        public TController CreateWindow<TView, TPresenter, TController>(IWindowView parentView = null)
+            where TView : class, IWindowView<TPresenter>
+            where TPresenter : class, IWindowPresenter<TView>, TController
+        {
+            TView view = CreateView<TView>();
+            TPresenter presenter = CreatePresenter<TPresenter>();
+
+            presenter.View = view;
+
+            // The parent owns the new window, so it stays above the parent.
+            if (parentView != null)
+                uiDispatcher.Dispatch(() => view.SetParent(parentView));
 
             return presenter;
         }

@@ -9,8 +9,8 @@ namespace SelvoTro.Calmedor.Config
     public enum InitialCatalogType
     {
         None,
-        Last,
-        Specific
+        FromLastSession,
+        SpecificCatalogs
     }
 
     public interface IConfigurationManager

@@ -69,7 +69,7 @@ namespace SelvoTro.Calmedor.Services
 
             // If the InitialCatalogs.Type is not 'last' then removing of the closed catalog
             // from the InitialCatalogs is skipped.
-            if (configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type != InitialCatalogType.Last)
+            if (configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type != InitialCatalogType.FromLastSession)
                 return;
 
             // The entry is identified by both the location and the gate name.

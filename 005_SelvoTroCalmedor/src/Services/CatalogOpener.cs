@@ -144,7 +144,7 @@ namespace SelvoTro.Calmedor.Services
             try
             {
                 CatalogStorageInfo catalogStorageInfo = new CatalogStorageInfo(location, gate.Name);
-                if (configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type == InitialCatalogType.Last)
+                if (configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type == InitialCatalogType.FromLastSession)
                     configurationManager.AddInitialCatalog(catalogStorageInfo);
 
                 configurationManager.AddRecentCatalog(catalogStorageInfo);

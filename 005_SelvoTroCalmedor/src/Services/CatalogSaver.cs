@@ -181,14 +181,14 @@ namespace SelvoTro.Calmedor.Services
 
         /// <summary>
         /// This behaves the same as the opener's version: recent list always, initial list only for
-        /// type Last, and exceptions kept as warnings.
+        /// type FromLastSession, and exceptions kept as warnings.
         /// </summary>
         private void AddRecentCatalogToConfiguration(IGate gate, IStoreLocation location, ICollection<Exception> warnings)
         {
             try
             {
                 CatalogStorageInfo catalogStorageInfo = new CatalogStorageInfo(location, gate.Name);
-                if (configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type == InitialCatalogType.Last)
+                if (configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type == InitialCatalogType.FromLastSession)
                     configurationManager.AddInitialCatalog(catalogStorageInfo);
 
                 configurationManager.AddRecentCatalog(catalogStorageInfo);

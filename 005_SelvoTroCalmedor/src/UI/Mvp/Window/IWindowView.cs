@@ -19,4 +19,11 @@ namespace SelvoTro.Calmedor.UI.Mvp.Window
         /// </summary>
         void CloseViewCancel();
     }
+
+    /// <summary>
+    /// A window typed by its presenter.
+    /// </summary>
+    public interface IWindowView<TPresenter> : IWindowView, IView<TPresenter> where TPresenter : class, IPresenter
+    {
+    }
 }
