@@ -1,22 +1,28 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Text.RegularExpressions;
 using System.Threading;
+using SelvoTro.Calmedor.Zaz.CatalogModel;
+using SelvoTro.Calmedor.Zaz.Properties;
+using SelvoTro.Calmedor.Zaz.Utils;
 
-namespace SelvoTro.Zaz.Search
+namespace SelvoTro.Calmedor.Zaz.Search
 {
     /// <summary>
     /// Provides the functionality of searching into a catalog.
     /// </summary>
-    public class Searcher
+    public class CatalogSearcher : ICatalogSearcher
     {
         /// <summary>
-        /// The synchronized state of the Searcher class.
+        /// The synchronized state of the CatalogSearcher class.
         /// </summary>
         private volatile SearcherState state;
 
         /// <summary>
         /// The state lock object.
         /// </summary>
-        private object lock_state = new object();
+        private object lockState = new object();
 
         /// <summary>
         /// It's the catalog in which the searcher will try to find the pattern.
@@ -24,9 +30,24 @@ namespace SelvoTro.Zaz.Search
         AzzCatalog[] catalogs;
 
         /// <summary>
-        /// Set by Start before the worker thread begins, and only read by the worker after that.
+        /// Read by SearchAsync, which builds the matcher of the search from it.
         /// </summary>
-        private volatile string searchedPattern;
+        private string pattern;
+
+        /// <summary>
+        /// The thread of the last search, joined by WaitToComplete.
+        /// </summary>
+        private Thread workerThread;
+
+        /// <summary>
+        /// Set by CancelSearch and reset by SearchAsync; the worker checks it before each item.
+        /// </summary>
+        private volatile bool cancellationPending;
+
+        /// <summary>
+        /// The matches found since the last ProgressChanged, written only by the worker thread.
+        /// </summary>
+        private List<AzzItemBase> buffer;
 
 
         // Public Properties
@@ -35,28 +56,30 @@ namespace SelvoTro.Zaz.Search
             get { return state; }
         }
 
+        public bool IsBusy
+        {
+            get { return state == SearcherState.Searching; }
+        }
+
         public AzzCatalog[] Catalogs
         {
-            set
-            {
-                // The change is ignored while a search is Working, so the worker never sees the
-                // array replaced under it.
-                lock (lock_state)
-                {
-                    if (state == SearcherState.Ready)
-                        catalogs = value;
-                }
-            }
+            get { return catalogs; }
+            set { SetWhileReady(ref catalogs, value, "Catalogs"); }
         }
 
-        public string SearchedPattern
+        public string Pattern
         {
-            get { return searchedPattern; }
+            get { return pattern; }
+            set { SetWhileReady(ref pattern, value, "Pattern"); }
         }
 
-        public Exception Error
+        /// <summary>
+        /// Chooses whether Pattern is read as plain text, wildcards or a regular expression.
+        /// </summary>
+        public SearchPatternType PatternType
         {
-            get { return error; }
+            get { return patternType; }
+            set { SetWhileReady(ref patternType, value, "PatternType"); }
         }
 
         /// <summary>
@@ -65,7 +88,7 @@ namespace SelvoTro.Zaz.Search
         public bool IgnoreCase
         {
             get { return ignoreCase; }
-            set { ignoreCase = value; }
+            set { SetWhileReady(ref ignoreCase, value, "IgnoreCase"); }
         }
 
         /// <summary>
@@ -74,7 +97,7 @@ namespace SelvoTro.Zaz.Search
         public bool SearchCatalogName
         {
             get { return searchCatalogName; }
-            set { searchCatalogName = value; }
+            set { SetWhileReady(ref searchCatalogName, value, "SearchCatalogName"); }
         }
 
         /// <summary>
@@ -83,7 +106,7 @@ namespace SelvoTro.Zaz.Search
         public bool SearchCatalogDescription
         {
             get { return searchCatalogDescription; }
-            set { searchCatalogDescription = value; }
+            set { SetWhileReady(ref searchCatalogDescription, value, "SearchCatalogDescription"); }
         }
 
         /// <summary>
@@ -92,7 +115,7 @@ namespace SelvoTro.Zaz.Search
         public bool SearchDiskName
         {
             get { return searchDiskName; }
-            set { searchDiskName = value; }
+            set { SetWhileReady(ref searchDiskName, value, "SearchDiskName"); }
         }
 
         /// <summary>
@@ -101,7 +124,7 @@ namespace SelvoTro.Zaz.Search
         public bool SearchDiskDescription
         {
             get { return searchDiskDescription; }
-            set { searchDiskDescription = value; }
+            set { SetWhileReady(ref searchDiskDescription, value, "SearchDiskDescription"); }
         }
 
         /// <summary>
@@ -110,7 +133,26 @@ namespace SelvoTro.Zaz.Search
         public bool SearchDescriptions
         {
             get { return searchDescriptions; }
-            set { searchDescriptions = value; }
+            set { SetWhileReady(ref searchDescriptions, value, "SearchDescriptions"); }
+        }
+
+        /// <summary>
+        /// How many directory levels below each disk's root directory are searched; 0 searches
+        /// only the root directory and its files. The default, int.MaxValue, means unlimited.
+        /// </summary>
+        public int DirectoryDepth
+        {
+            get { return directoryDepth; }
+            set { SetWhileReady(ref directoryDepth, value, "DirectoryDepth"); }
+        }
+
+        /// <summary>
+        /// How many matches are collected before they are reported through ProgressChanged.
+        /// </summary>
+        public int BufferSize
+        {
+            get { return bufferSize; }
+            set { SetWhileReady(ref bufferSize, value, "BufferSize"); }
         }
 
         private volatile string statusText;
@@ -123,90 +165,88 @@ namespace SelvoTro.Zaz.Search
             {
                 return statusText;
             }
-            // Raises StatusTextChanged on the setting thread, which is the worker thread during a
-            // search. Windows Forms handlers must marshal to the UI thread. Exceptions thrown by
-            // handlers are swallowed so they cannot stop the search.
-            private set
-            {
-                statusText = value;
-                try
-                {
-                    OnStatusTextChanged(EventArgs.Empty);
-                }
-                catch
-                { }
-            }
         }
 
-        private volatile System.Exception error;
+        /// <summary>
+        /// Sets StatusText and posts StatusTextChanged to the thread that started the search.
+        /// </summary>
+        private void SetStatusText(string value, SearchState searchState)
+        {
+            statusText = value;
+            searchState.async.Post(e => OnStatusTextChanged((StatusTextChangedEventArgs)e), new StatusTextChangedEventArgs(value));
+        }
 
         private volatile int totalItemsCount;
         private volatile int searchedItemsCount;
 
-        private volatile bool ignoreCase = true;
-        private volatile bool searchCatalogName = true;
-        private volatile bool searchCatalogDescription = true;
-        private volatile bool searchDiskName = true;
-        private volatile bool searchDiskDescription = true;
-        private volatile bool searchDescriptions = true;
+        private SearchPatternType patternType = SearchPatternType.PlainText;
+        private int directoryDepth = int.MaxValue;
+        private int bufferSize = 100;
+        private bool ignoreCase = true;
+        private bool searchCatalogName = true;
+        private bool searchCatalogDescription = true;
+        private bool searchDiskName = true;
+        private bool searchDiskDescription = true;
+        private bool searchDescriptions = true;
 
 
         /// <summary>
-        /// Initializes a new instance of the Searcher class.
+        /// Sets a field unless a search runs. The check and the change happen under the state
+        /// lock, so the worker never sees a setting replaced under it.
         /// </summary>
-        /// <param name="catalogs">The catalogs in which to search.</param>
-        public Searcher(AzzCatalog[] catalogs)
+        private void SetWhileReady<T>(ref T field, T value, string propertyName)
         {
-            // The totals read below come from each catalog's last CheckIntegrity.
-            if (catalogs == null)
-                throw new ArgumentNullException("catalogs");
+            lock (lockState)
+            {
+                if (state == SearcherState.Searching)
+                    throw new PropertySetWhileRunningException(propertyName);
 
-            this.catalogs = catalogs;
+                field = value;
+            }
+        }
 
-            totalItemsCount = 0;
-            // One unit per catalog, per disk, per directory and per file. Example: one catalog
-            // with 2 disks, 10 directories and 88 files gives 1 + 2 + 10 + 88 = 101.
-            foreach (AzzCatalog catalog in catalogs)
-                totalItemsCount += 1 + catalog.Disks.Count + catalog.TotalDirs + catalog.TotalFiles;
+        /// <summary>
+        /// Creates the buffer for BufferSize matches. SearchAsync calls it before every search, so
+        /// callers need not.
+        /// </summary>
+        public void InitializeBuffer()
+        {
+            SetWhileReady(ref buffer, new List<AzzItemBase>(bufferSize), "BufferSize");
         }
 
 
         #region Progress
-        private volatile int progressPercent;
         /// <summary>
-        /// Specifies the percentage of operaion that is done. The property is updated from time to time (not continuously).
+        /// Specifies the percentage of operaion that is done. It is updated from time to time (not continuously).
         /// Must be a number between 0 and 100.
         /// </summary>
-        public int ProgressPercent
-        {
-            get
-            {
-                return progressPercent;
-            }
-            private set
-            {
-                progressPercent = value;
-                try
-                {
-                    OnProgressChanged(EventArgs.Empty);
-                }
-                catch
-                {}
-            }
-        }
+        private volatile int progressPercent;
 
-        private void IncrementProgress()
+        private void IncrementProgress(SearchState searchState)
         {
             // Written only by the worker thread once a search is running.
             searchedItemsCount++;
 
-            // Example: 50 of 101 items gives 5000 / 101 = 49.
-            int newProgress = (int)Math.Ceiling((double)(searchedItemsCount * 100 / totalItemsCount));
+            // Example: 50 of 101 items gives Ceiling(5000 / 101.0) = 50. The total is never 0
+            // here, because the catalog being searched counts one unit.
+            int newProgress = (int)Math.Ceiling(searchedItemsCount * 100.0 / totalItemsCount);
             // ProgressChanged is raised only when the whole percent changes, not for every item.
             if (progressPercent != newProgress)
             {
-                ProgressPercent = newProgress;
+                progressPercent = newProgress;
+                ReportProgress(searchState);
             }
+        }
+
+        /// <summary>
+        /// Posts ProgressChanged with the matches buffered since the last report (null if there
+        /// are none) and empties the buffer.
+        /// </summary>
+        private void ReportProgress(SearchState searchState)
+        {
+            AzzItemBase[] matchedItems = buffer.Count == 0 ? null : buffer.ToArray();
+            buffer.Clear();
+            searchState.async.Post(e => OnProgressChanged((SearchProgressChangedEventArgs)e), new SearchProgressChangedEventArgs(progressPercent, matchedItems));
         }
         #endregion
 
@@ -220,81 +260,106 @@ namespace SelvoTro.Zaz.Search
         }
 
 
-        public event EventHandler StatusTextChanged;
-        protected virtual void OnStatusTextChanged(EventArgs e)
+        // The events are posted through the AsyncOperation of the search, so they are raised on
+        // the thread (the synchronization context) that called SearchAsync.
+        public event EventHandler SearchStarted;
+        protected virtual void OnSearchStarted(EventArgs e)
+        {
+            if (SearchStarted != null)
+                SearchStarted(this, e);
+        }
+
+
+        public event EventHandler<StatusTextChangedEventArgs> StatusTextChanged;
+        protected virtual void OnStatusTextChanged(StatusTextChangedEventArgs e)
         {
             if (StatusTextChanged != null)
                 StatusTextChanged(this, e);
         }
 
 
-        public event EventHandler ProgressChanged;
-        protected virtual void OnProgressChanged(EventArgs e)
+        public event EventHandler<SearchProgressChangedEventArgs> ProgressChanged;
+        protected virtual void OnProgressChanged(SearchProgressChangedEventArgs e)
         {
             if (ProgressChanged != null)
                 ProgressChanged(this, e);
         }
 
 
-        public event MatchFoundHandler MatchFound;
-        protected virtual void OnMatchFound(MatchFoundEventArgs e)
+        public event EventHandler<SearchCompletedEventArgs> SearchCompleted;
+        protected virtual void OnSearchCompleted(SearchCompletedEventArgs e)
         {
-            if (MatchFound != null)
-                MatchFound(this, e);
+            if (SearchCompleted != null)
+                SearchCompleted(this, e);
         }
 
 
-        public event SearchFinishedHandler SearchFinished;
-        protected virtual void OnSearchFinished(SearchFinishedEventArgs e)
+        public void SearchAsync()
         {
-            if (SearchFinished != null)
-                SearchFinished(this, e);
-        }
-
-
-        public void Start(string pattern)
-        {
-            if (null == pattern)
-                throw new ArgumentNullException("pattern");
+            if (pattern == null)
+                throw new SearcherException(SearcherResources.InternalError_PatternIsNull);
             // An empty pattern would match every name, because IndexOf of an empty string returns
             // 0.
             if (pattern.Length == 0)
-                throw new ArgumentException("The pattern to be searched cannot be empty string.", "pattern");
+                throw new SearcherException(SearcherResources.InternalError_PatternIsEmpty);
+            if (catalogs == null)
+                throw new SearcherException(SearcherResources.InternalError_CatalogsListIsNull);
+
+            // Read once per search; the setters refuse changes while it runs. An invalid regular
+            // expression throws here, before the search starts.
+            SearchState searchState = new SearchState();
+            searchState.ignoreCase = ignoreCase;
+            searchState.stringComparison = ignoreCase ? StringComparison.InvariantCultureIgnoreCase : StringComparison.InvariantCulture;
+            searchState.matcher = CreateMatcher(searchState);
+            searchState.directoryDepth = directoryDepth;
 
             // We need to do this operation which needs to be syncrhonized.
-            lock (lock_state)
+            lock (lockState)
             {
-                // The check and the switch to Working happen under one lock, so two concurrent
-                // Start calls cannot both begin a search. The later one gets SearcherException.
+                // The check and the switch to Searching happen under one lock, so two concurrent
+                // SearchAsync calls cannot both begin a search. The later one gets SearcherException.
                 if (state != SearcherState.Ready)
-                    throw new SearcherException("The searcher is not ready for a new search yet.");
-                else
-                    state = SearcherState.Working;
+                    throw new SearcherException(SearcherResources.InternalError_SearcherIsAlreadyRunning);
+
+                // Still Ready here, so the buffer may be replaced; the app never calls
+                // InitializeBuffer itself.
+                InitializeBuffer();
+                state = SearcherState.Searching;
             }
 
-            Thread workinThread;
             try
             {
                 // Counters are reset before the thread starts, so the worker sees fresh values.
-                // The StatusText and ProgressPercent events fire here on the calling thread.
-                this.searchedPattern = pattern;
-                error = null;
-                StatusText = string.Empty;
-                ProgressPercent = 0;
+                cancellationPending = false;
+                progressPercent = 0;
                 searchedItemsCount = 0;
                 matchedItemsCount = 0;
 
-                workinThread = new Thread(new ThreadStart(WorkerThread));
-                workinThread.Name = "Catalog Searcher";
+                // The totals read below come from each catalog's last CheckIntegrity.
+                totalItemsCount = 0;
+                // One unit per catalog, per disk, per root directory, per directory and per file.
+                // Example: one catalog with 2 disks, 10 directories below their roots and 88 files
+                // gives 1 + 2 + 2 + 10 + 88 = 103.
+                foreach (AzzCatalog catalog in catalogs)
+                    totalItemsCount += 1 + 2 * catalog.DiskCount + catalog.TotalDirectories + catalog.TotalFiles;
+
+                // The first events are posted here, from the calling thread.
+                searchState.async = AsyncOperationManager.CreateOperation(null);
+                searchState.async.Post(e => OnSearchStarted(EventArgs.Empty), null);
+                SetStatusText(SearcherResources.StatusText_Searching, searchState);
+                ReportProgress(searchState);
+
+                workerThread = new Thread(() => Search(searchState));
+                workerThread.Name = "Catalog Searcher";
                 // A background thread, so an unfinished search does not keep the process alive.
-                workinThread.IsBackground = true;
-                workinThread.Start();
+                workerThread.IsBackground = true;
+                workerThread.Start();
             }
             catch
             {
                 // If the thread could not be created or started, state goes back to Ready so a
-                // later Start can still run.
-                lock (lock_state)
+                // later SearchAsync can still run.
+                lock (lockState)
                 {
                     state = SearcherState.Ready;
                 }
@@ -303,180 +368,157 @@ namespace SelvoTro.Zaz.Search
             }
         }
 
-        private void WorkerThread()
+        /// <summary>
+        /// Asks the running search to stop; it ends with a SearchCompleted whose Cancelled is true.
+        /// </summary>
+        public void CancelSearch()
         {
+            cancellationPending = true;
+        }
+
+        /// <summary>
+        /// Blocks the calling thread until the worker thread of the last search ends.
+        /// </summary>
+        public void WaitToComplete()
+        {
+            Thread thread = workerThread;
+            if (thread != null)
+                thread.Join();
+        }
+
+        /// <summary>
+        /// Builds the matcher for Pattern as PatternType says.
+        /// </summary>
+        private ITextMatcher CreateMatcher(SearchState searchState)
+        {
+            RegexOptions options = searchState.ignoreCase ? RegexOptions.IgnoreCase : RegexOptions.None;
+
+            switch (patternType)
+            {
+                case SearchPatternType.Wildcards:
+                    // WildcardRegex gives an anchored expression, so the whole text must match.
+                    return new RegexMatcher(WildcardRegex.WildcardToRegex(pattern), options);
+
+                case SearchPatternType.RegEx:
+                    return new RegexMatcher(pattern, options);
+
+                default:
+                    return new PlainTextMatcher(pattern, searchState.stringComparison);
+            }
+        }
+
+        private void Search(SearchState searchState)
+        {
+            Exception error = null;
+            bool cancelled = false;
             try
             {
-                // Read once per search, so changing IgnoreCase mid-search applies only to the next
-                // Start. The other Search flags are read for each item.
-                StringComparison stringComparison = ignoreCase ? StringComparison.InvariantCultureIgnoreCase : StringComparison.InvariantCulture;
-
                 foreach (AzzCatalog catalog in catalogs)
                 {
-                    SearchCatalog(catalog, stringComparison);
+                    SearchCatalog(catalog, searchState);
                 }
+            }
+            catch (OperationCanceledException)
+            {
+                // Thrown by SearchItem once CancelSearch was called.
+                cancelled = true;
             }
             catch (Exception exception)
             {
-                // Any exception ends the whole search. It is kept in Error and passed to
-                // SearchFinished.
+                // Any other exception ends the whole search. It is passed to SearchCompleted as
+                // its Error.
                 error = exception;
             }
-            finally
+
+            // Progress reaches 100 even when the search stopped early, and the matches still in
+            // the buffer are reported with it.
+            progressPercent = 100;
+            ReportProgress(searchState);
+            SetStatusText(string.Format(cancelled ? SearcherResources.StatusText_SearchCanceled : SearcherResources.StatusText_SearchFinished, matchedItemsCount), searchState);
+
+            // State returns to Ready before SearchCompleted is raised, so a handler may call
+            // SearchAsync again.
+            lock (lockState)
             {
-                // Progress reaches 100 even when the search stopped early.
-                ProgressPercent = 100;
+                state = SearcherState.Ready;
+            }
 
-                // State returns to Ready before SearchFinished is raised, so a handler may call
-                // Start again.
-                lock (lock_state)
-                {
-                    state = SearcherState.Ready;
-                }
+            searchState.async.PostOperationCompleted(e => OnSearchCompleted((SearchCompletedEventArgs)e), cancelled ? new SearchCompletedEventArgs(true) : new SearchCompletedEventArgs(error));
+        }
 
-                StatusText = string.Format("Search finished. {0} items found.", matchedItemsCount);
+        private void SearchCatalog(AzzCatalog catalog, SearchState searchState)
+        {
+            SetStatusText(string.Format(SearcherResources.StatusText_SearchingCatalog, catalog.Name), searchState);
 
-                try
-                {
-                    OnSearchFinished(new SearchFinishedEventArgs(error));
-                }
-                catch
-                {
-                }
+            SearchItem(catalog, searchCatalogName, searchCatalogDescription, searchState);
+
+            foreach (AzzDisk disk in catalog.GetDisks())
+            {
+                SearchDisk(disk, searchState);
             }
         }
 
-        private void SearchCatalog(AzzCatalog catalog, StringComparison stringComparison)
+        private void SearchDisk(AzzDisk disk, SearchState searchState)
         {
-            StatusText = string.Format("Catalog '{0}'", catalog.Name);
+            SetStatusText(string.Format(SearcherResources.StatusText_SearchingDisk, disk.Name), searchState);
 
-            // The else-if means an item whose name and description both match is reported and
-            // counted once.
-            if (searchCatalogName && catalog.Name != null && catalog.Name.IndexOf(searchedPattern, stringComparison) != -1)
-            {
-                matchedItemsCount++;
-                try
-                {
-                    OnMatchFound(new MatchFoundEventArgs(catalog));
-                }
-                catch
-                { }
-            }
-            else if (searchCatalogDescription && catalog.Description != null && catalog.Description.IndexOf(searchedPattern, stringComparison) != -1)
-            {
-                matchedItemsCount++;
-                try
-                {
-                    OnMatchFound(new MatchFoundEventArgs(catalog));
-                }
-                catch
-                { }
-            }
+            SearchItem(disk, searchDiskName, searchDiskDescription, searchState);
 
-            // Counted whether or not it matched, one unit per catalog, in line with the total
-            // computed in the constructor.
-            IncrementProgress();
-
-            foreach (AzzDisk disk in catalog.Disks)
-            {
-                SearchDisk(disk, stringComparison);
-            }
+            // A disk that was never scanned has no root directory.
+            if (disk.RootDirectory != null)
+                SearchDirectory(disk.RootDirectory, 0, searchState);
         }
 
-        private void SearchDisk(AzzDisk disk, StringComparison stringComparison)
+        private void SearchDirectory(AzzDirectory dir, int depth, SearchState searchState)
         {
-            StatusText = string.Format("Disk '{0}'", disk.Name);
-
-            if (searchDiskName && disk.Name != null && disk.Name.IndexOf(searchedPattern, stringComparison) != -1)
-            {
-                matchedItemsCount++;
-                try
-                {
-                    OnMatchFound(new MatchFoundEventArgs(disk));
-                }
-                catch
-                { }
-            }
-            else if (searchDiskDescription && disk.Description != null && disk.Description.IndexOf(searchedPattern, stringComparison) != -1)
-            {
-                matchedItemsCount++;
-                try
-                {
-                    OnMatchFound(new MatchFoundEventArgs(disk));
-                }
-                catch
-                { }
-            }
-
-            IncrementProgress();
-
-            // Each disk is expected to have a root directory, since SearchDirectory reads its
-            // Name.
-            SearchDirectory(disk.RootDirectory, stringComparison);
-        }
-
-        private void SearchDirectory(AzzDirectory dir, StringComparison stringComparison)
-        {
-            // Directory and file names are always searched; no flag controls them, and they are
-            // expected to be non-null.
-            if (dir.Name.IndexOf(searchedPattern, stringComparison) != -1)
-            {
-                matchedItemsCount++;
-                try
-                {
-                    OnMatchFound(new MatchFoundEventArgs(dir));
-                }
-                catch
-                { }
-            }
-            else if (searchDescriptions && dir.Description != null && dir.Description.IndexOf(searchedPattern, stringComparison) != -1)
-            {
-                matchedItemsCount++;
-                try
-                {
-                    OnMatchFound(new MatchFoundEventArgs(dir));
-                }
-                catch
-                { }
-            }
-
-            IncrementProgress();
+            // Directory and file names are always searched; no flag controls them.
+            SearchItem(dir, true, searchDescriptions, searchState);
 
             // Files come before sub-directories, so within each directory their matches are
             // reported first.
-            System.Collections.Generic.IEnumerator<AzzFile> filesEnumerator = dir.GetFilesEnumerator();
+            IEnumerator<AzzFile> filesEnumerator = dir.GetFilesEnumerator();
             while (filesEnumerator.MoveNext())
             {
-                if (filesEnumerator.Current.Name.IndexOf(searchedPattern, stringComparison) != -1)
-                {
-                    matchedItemsCount++;
-                    try
-                    {
-                        OnMatchFound(new MatchFoundEventArgs(filesEnumerator.Current));
-                    }
-                    catch
-                    { }
-                }
-                else if (searchDescriptions && filesEnumerator.Current.Description != null && filesEnumerator.Current.Description.IndexOf(searchedPattern, stringComparison) != -1)
-                {
-                    matchedItemsCount++;
-                    try
-                    {
-                        OnMatchFound(new MatchFoundEventArgs(filesEnumerator.Current));
-                    }
-                    catch
-                    { }
-                }
-
-                IncrementProgress();
+                SearchItem(filesEnumerator.Current, true, searchDescriptions, searchState);
             }
 
-            System.Collections.Generic.IEnumerator<AzzDirectory> dirsEnumerator = dir.GetDirsEnumerator();
+            // The root directory is depth 0; directories deeper than DirectoryDepth are skipped.
+            if (depth >= searchState.directoryDepth)
+                return;
+
+            IEnumerator<AzzDirectory> dirsEnumerator = dir.GetDirsEnumerator();
             while (dirsEnumerator.MoveNext())
             {
                 // Recursion depth follows the folder depth of the disk.
-                SearchDirectory(dirsEnumerator.Current, stringComparison);
+                SearchDirectory(dirsEnumerator.Current, depth + 1, searchState);
             }
+        }
+
+        /// <summary>
+        /// Matches the name and then the description of one item, as the flags say, and counts it
+        /// in the progress.
+        /// </summary>
+        private void SearchItem(AzzItemBase item, bool searchName, bool searchDescription, SearchState searchState)
+        {
+            // Checked before each item, so a cancelled search stops at the next one.
+            if (cancellationPending)
+                throw new OperationCanceledException();
+
+            // The description is tried only when the name does not match, so an item whose name
+            // and description both match is reported and counted once.
+            if ((searchName && item.Name != null && searchState.matcher.IsMatch(item.Name))
+                || (searchDescription && item.Description != null && searchState.matcher.IsMatch(item.Description)))
+            {
+                matchedItemsCount++;
+                buffer.Add(item);
+                // The buffered matches are reported once BufferSize of them are collected.
+                if (buffer.Count >= bufferSize)
+                    ReportProgress(searchState);
+            }
+
+            // Counted whether or not it matched, one unit per item, in line with the total
+            // computed in SearchAsync.
+            IncrementProgress(searchState);
         }
     }
 }
