@@ -60,7 +60,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
             if (populated)
                 return;
 
-            LogicalDiskInfo[] logicalDiskInfoList = WmiTools.GetLogicalDiskInfo(LogicalDiskInfoProperty.VolumeName, LogicalDiskInfoProperty.DeviceID, LogicalDiskInfoProperty.Size, LogicalDiskInfoProperty.FreeSpace, LogicalDiskInfoProperty.DriveType);
+            LogicalDiskInfo[] logicalDiskInfoList = WmiTools.GetLogicalDiskInfo(LogicalDiskInfoProperty.VolumeName, LogicalDiskInfoProperty.DeviceID, LogicalDiskInfoProperty.Size, LogicalDiskInfoProperty.FreeSpace, LogicalDiskInfoProperty.DriveType, LogicalDiskInfoProperty.Name);
 
             var drives = new DriveInformation[logicalDiskInfoList.Length];
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Management;
 using System.Text;
 
@@ -9,12 +10,15 @@ namespace SelvoTro.Calmedor.PhysicalDrives.WMI
     {
         /// <summary>
         /// Reads only the requested properties for every logical disk; any property not requested
-        /// stays null in the returned LogicalDiskInfo.
+        /// stays null in the returned LogicalDiskInfo. Where WMI is missing, the properties that
+        /// DriveInfo knows are all filled instead.
         /// </summary>
-        public static LogicalDiskInfo[] GetLogicalDiskInfo(LogicalDiskInfoProperty[] props)
+        public static LogicalDiskInfo[] GetLogicalDiskInfo(params LogicalDiskInfoProperty[] props)
         {
             if (props == null)
                 throw new ArgumentNullException("props");
+            if (!IsWmiAvailable)
+                return GetLogicalDiskInfoFromDriveInfo();
 
             // The query is built from the enum names, so each LogicalDiskInfoProperty member must
             // spell a Win32_LogicalDisk property exactly or the WMI query fails when it runs.
@@ -317,14 +321,14 @@ namespace SelvoTro.Calmedor.PhysicalDrives.WMI
                     ErrorMethodology != null ? (string)ErrorMethodology : null,
                     FileSystem != null ? (string)FileSystem : null,
                     FreeSpace != null ? (ulong?)FreeSpace : null,
-                    InstallDate != null ? (DateTime?)InstallDate : null,
+                    InstallDate != null ? (DateTime?)ToDateTime((string)InstallDate) : null,
                     LastErrorCode != null ? (uint?)LastErrorCode : null,
                     MaximumComponentLength != null ? (uint?)MaximumComponentLength : null,
                     MediaType != null ? (uint?)MediaType : null,
                     Name != null ? (string)Name : null,
                     NumberOfBlocks != null ? (ulong?)NumberOfBlocks : null,
                     PNPDeviceID != null ? (string)PNPDeviceID : null,
-                    PowerManagementCapabilities != null ? (ushort?)PowerManagementCapabilities : null,
+                    PowerManagementCapabilities != null ? (ushort[])PowerManagementCapabilities : null,
                     PowerManagementSupported != null ? (bool?)PowerManagementSupported : null,
                     ProviderName != null ? (string)ProviderName : null,
                     Purpose != null ? (string)Purpose : null,
@@ -347,10 +351,14 @@ namespace SelvoTro.Calmedor.PhysicalDrives.WMI
         }
 
         /// <summary>
-        /// Reads every Win32_LogicalDisk property for every logical drive on the local machine.
+        /// Reads every Win32_LogicalDisk property for every logical drive on the local machine, or,
+        /// where WMI is missing, the properties that DriveInfo knows.
         /// </summary>
         public static LogicalDiskInfo[] GetLogicalDiskInfo()
         {
+            if (!IsWmiAvailable)
+                return GetLogicalDiskInfoFromDriveInfo();
+
             ManagementScope s = new ManagementScope(@"\root\cimv2");
             ObjectQuery q = new ObjectQuery("SELECT * FROM Win32_LogicalDisk");
 
@@ -421,14 +429,14 @@ namespace SelvoTro.Calmedor.PhysicalDrives.WMI
                     ErrorMethodology != null ? (string)ErrorMethodology : null,
                     FileSystem != null ? (string)FileSystem : null,
                     FreeSpace != null ? (ulong?)FreeSpace : null,
-                    InstallDate != null ? (DateTime?)InstallDate : null,
+                    InstallDate != null ? (DateTime?)ToDateTime((string)InstallDate) : null,
                     LastErrorCode != null ? (uint?)LastErrorCode : null,
                     MaximumComponentLength != null ? (uint?)MaximumComponentLength : null,
                     MediaType != null ? (uint?)MediaType : null,
                     Name != null ? (string)Name : null,
                     NumberOfBlocks != null ? (ulong?)NumberOfBlocks : null,
                     PNPDeviceID != null ? (string)PNPDeviceID : null,
-                    PowerManagementCapabilities != null ? (ushort?)PowerManagementCapabilities : null,
+                    PowerManagementCapabilities != null ? (ushort[])PowerManagementCapabilities : null,
                     PowerManagementSupported != null ? (bool?)PowerManagementSupported : null,
                     ProviderName != null ? (string)ProviderName : null,
                     Purpose != null ? (string)Purpose : null,
@@ -448,6 +456,67 @@ namespace SelvoTro.Calmedor.PhysicalDrives.WMI
             }
 
             return list.ToArray();
+        }
+
+        /// <summary>
+        /// WMI exists only on Windows; Mono's System.Management throws NotImplementedException.
+        /// </summary>
+        private static bool IsWmiAvailable
+        {
+            get { return Environment.OSVersion.Platform == PlatformID.Win32NT; }
+        }
+
+        /// <summary>
+        /// Builds one LogicalDiskInfo per DriveInfo drive, with Name, DeviceID, DriveType and, for a
+        /// ready drive, VolumeName, FileSystem, Size and FreeSpace; the rest stays null.
+        /// </summary>
+        private static LogicalDiskInfo[] GetLogicalDiskInfoFromDriveInfo()
+        {
+            DriveInfo[] drives = DriveInfo.GetDrives();
+            LogicalDiskInfo[] list = new LogicalDiskInfo[drives.Length];
+
+            for (int i = 0; i < drives.Length; i++)
+            {
+                DriveInfo d = drives[i];
+                bool ready = d.IsReady;
+
+                // System.IO.DriveType has the same numbers as the Win32 DriveType (0 Unknown to 6
+                // Ram).
+                list[i] = new LogicalDiskInfo(null, null, null, null, null, null, null, null, null,
+                    deviceID: d.Name,
+                    driveType: (uint)d.DriveType,
+                    errorCleared: null,
+                    errorDescription: null,
+                    errorMethodology: null,
+                    fileSystem: ready ? d.DriveFormat : null,
+                    freeSpace: ready ? (ulong?)d.TotalFreeSpace : null,
+                    installDate: null,
+                    lastErrorCode: null,
+                    maximumComponentLength: null,
+                    mediaType: null,
+                    name: d.Name,
+                    numberOfBlocks: null,
+                    pnpDeviceID: null,
+                    powerManagementCapabilities: null,
+                    powerManagementSupported: null,
+                    providerName: null,
+                    purpose: null,
+                    quotasDisabled: null,
+                    quotasIncomplete: null,
+                    quotasRebuilding: null,
+                    size: ready ? (ulong?)d.TotalSize : null,
+                    status: null,
+                    statusInfo: null,
+                    supportsDiskQuotas: null,
+                    supportsFileBasedCompression: null,
+                    systemCreationClassName: null,
+                    systemName: null,
+                    volumeDirty: null,
+                    volumeName: ready ? d.VolumeLabel : null,
+                    volumeSerialNumber: null);
+            }
+
+            return list;
         }
 
         /// <summary>
