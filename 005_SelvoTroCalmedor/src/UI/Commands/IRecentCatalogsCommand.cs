@@ -1,0 +1,6 @@
+namespace SelvoTro.Calmedor.UI.Commands
+{
+    public interface IRecentCatalogsCommand : ICommand
+    {
+    }
+}
