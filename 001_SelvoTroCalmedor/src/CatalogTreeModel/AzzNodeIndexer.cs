@@ -67,5 +67,15 @@ namespace SelvoTro.Calmedor.CatalogTreeModel
 
             return result;
         }
+
+        /// <summary>
+        /// Removes the keys of the node and of every node below it.
+        /// </summary>
+        public void RemoveNode(AzzNode node)
+        {
+            Remove(node.AzzItem);
+            foreach (AzzNode child in node.Nodes)
+                RemoveNode(child);
+        }
     }
 }

@@ -200,11 +200,8 @@ namespace SelvoTro.Calmedor.CatalogTreeModel
 
             AzzNode catalogNode = nodeList[catalog.Catalog];
 
-            // Only the catalog key is removed from the index; entries for its disks and
-            // directories remain.
             catalogNode.Parent.Nodes.Remove(catalogNode);
-            nodeList.Remove(catalog.Catalog);
-            nodeList.Remove(catalog.Catalog);
+            nodeList.RemoveNode(catalogNode);
         }
 
         public AzzDiskNode AddDisk(CatalogBox catalog, AzzDisk disk)
@@ -222,9 +219,6 @@ namespace SelvoTro.Calmedor.CatalogTreeModel
             // CreateNode already attaches the disk node to catalogNode.
             AzzDiskNode node = nodeList.CreateNode(disk, catalogNode);
 
-            // Adds the same node to catalogNode a second time.
-            catalogNode.Nodes.Add(node);
-
             return node;
         }
 
@@ -238,9 +232,8 @@ namespace SelvoTro.Calmedor.CatalogTreeModel
 
             AzzNode diskNode = nodeList[disk];
 
-            // Only the disk key leaves the index; its directory entries remain.
             diskNode.Parent.Nodes.Remove(diskNode);
-            nodeList.Remove(disk);
+            nodeList.RemoveNode(diskNode);
         }
     }
 }

@@ -1,0 +1,11 @@
+namespace SelvoTro.Calmedor.CatalogTreeModel
+{
+    public enum AzzNodeType
+    {
+        Root,
+        Catalog,
+        Disk,
+        Directory,
+        File
+    }
+}
