@@ -71,7 +71,7 @@ namespace Aga.Controls.Tree
             set
             {
                 if (value != null && (value.Tree != this || value == root))
-                    throw new ArgumentException("node");
+                    throw new ArgumentException(null, "value");
 
                 selection.Clear();
                 if (value != null)
