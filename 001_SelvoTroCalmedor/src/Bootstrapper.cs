@@ -127,26 +127,26 @@ namespace SelvoTro.Calmedor
             // Views have no scope, so each resolution creates a new form or panel. A window can
             // then be opened again after an earlier instance was closed and disposed.
             kernel.Bind<ICalmedorView>().To<CalmedorForm>();
-            kernel.Bind<ICatalogCreatorView>().To<CatalogCreatorForm>();
-            kernel.Bind<ICatalogPropertiesView>().To<CatalogPropertiesForm>();
-            kernel.Bind<IDiskCreatorView>().To<DiskCreatorForm>();
-            kernel.Bind<IDiskPropertiesView>().To<DiskPropertiesForm>();
-            kernel.Bind<IOptionsView>().To<OptionsForm>();
+//TEMP            kernel.Bind<ICatalogCreatorView>().To<CatalogCreatorForm>();
+//TEMP            kernel.Bind<ICatalogPropertiesView>().To<CatalogPropertiesForm>();
+//TEMP            kernel.Bind<IDiskCreatorView>().To<DiskCreatorForm>();
+//TEMP            kernel.Bind<IDiskPropertiesView>().To<DiskPropertiesForm>();
+//TEMP            kernel.Bind<IOptionsView>().To<OptionsForm>();
             kernel.Bind<ISearchView>().To<SearchForm>();
-            kernel.Bind<IVersionCheckerView>().To<VersionCheckerForm>();
-            kernel.Bind<ILicenseView>().To<LicenseForm>();
-            kernel.Bind<IAboutView>().To<AboutForm>();
+//TEMP            kernel.Bind<IVersionCheckerView>().To<VersionCheckerForm>();
+//TEMP            kernel.Bind<ILicenseView>().To<LicenseForm>();
+//TEMP            kernel.Bind<IAboutView>().To<AboutForm>();
 
-            kernel.Bind<ICatalogsOptionsPanelView>().To<CatalogsOptionsPanel>();
+//TEMP            kernel.Bind<ICatalogsOptionsPanelView>().To<CatalogsOptionsPanel>();
             kernel.Bind<IGatesOptionsPanelView>().To<GatesOptionsPanel>();
-            kernel.Bind<IInitialCatalogsOptionsPanelView>().To<InitialCatalogsOptionsPanel>();
-            kernel.Bind<IRecentCatalogsOptionsPanelView>().To<RecentCatalogsOptionsPanel>();
-            kernel.Bind<IUiOptionsPanelView>().To<UiOptionsPanel>();
-            kernel.Bind<IUpdateOptionsPanelView>().To<UpdateOptionsPanel>();
+//TEMP            kernel.Bind<IInitialCatalogsOptionsPanelView>().To<InitialCatalogsOptionsPanel>();
+//TEMP            kernel.Bind<IRecentCatalogsOptionsPanelView>().To<RecentCatalogsOptionsPanel>();
+//TEMP            kernel.Bind<IUiOptionsPanelView>().To<UiOptionsPanel>();
+//TEMP            kernel.Bind<IUpdateOptionsPanelView>().To<UpdateOptionsPanel>();
 
-            kernel.Bind<IDiskContentPanelView>().To<DiskContentPanel>();
+//TEMP            kernel.Bind<IDiskContentPanelView>().To<DiskContentPanel>();
             kernel.Bind<IParentCatalogPanelView>().To<ParentCatalogPanel>();
-            kernel.Bind<IDiskNamePanelView>().To<DiskNamePanel>();
+//TEMP            kernel.Bind<IDiskNamePanelView>().To<DiskNamePanel>();
             kernel.Bind<IReadDiskPanelView>().To<ReadDiskPanel>();
 
             // Window-opening commands are keyed by their bubble type, so each bubble maps to

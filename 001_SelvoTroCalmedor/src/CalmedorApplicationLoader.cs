@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SelvoTro.Calmedor.Services;
 using SelvoTro.Calmedor.UI.Presenters;
 using SelvoTro.Calmedor.UI.Views.Forms;
-using SelvoTro.Calmedor.UI.Views.UserControls;
 
 namespace SelvoTro.Calmedor
 {

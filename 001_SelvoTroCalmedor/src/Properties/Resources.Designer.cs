@@ -262,5 +262,141 @@ namespace SelvoTro.Calmedor.Properties {
                 return ResourceManager.GetString("LoaderTask_Gates_StatusText", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The window is not shown..
+        /// </summary>
+        internal static string Error_ViewNotShown {
+            get {
+                return ResourceManager.GetString("Error_ViewNotShown", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The help file was not found..
+        /// </summary>
+        internal static string Error_HelpFileMissing {
+            get {
+                return ResourceManager.GetString("Error_HelpFileMissing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string ItemChildren_ColumnName_Name {
+            get {
+                return ResourceManager.GetString("ItemChildren_ColumnName_Name", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size.
+        /// </summary>
+        internal static string ItemChildren_ColumnName_Size {
+            get {
+                return ResourceManager.GetString("ItemChildren_ColumnName_Size", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Attributes.
+        /// </summary>
+        internal static string ItemChildren_ColumnName_Attributes {
+            get {
+                return ResourceManager.GetString("ItemChildren_ColumnName_Attributes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Description.
+        /// </summary>
+        internal static string ItemChildren_ColumnName_Description {
+            get {
+                return ResourceManager.GetString("ItemChildren_ColumnName_Description", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter a name for the catalog..
+        /// </summary>
+        internal static string CatalogCreatorWindow_Error_NameEmpty {
+            get {
+                return ResourceManager.GetString("CatalogCreatorWindow_Error_NameEmpty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A catalog named "{0}" is already open..
+        /// </summary>
+        internal static string CatalogCreatorWindow_Error_NameExists {
+            get {
+                return ResourceManager.GetString("CatalogCreatorWindow_Error_NameExists", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The name cannot be empty..
+        /// </summary>
+        internal static string PropertiesWindow_Error_NameEmpty {
+            get {
+                return ResourceManager.GetString("PropertiesWindow_Error_NameEmpty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Version {0}.
+        /// </summary>
+        internal static string AboutWindow_VersionText {
+            get {
+                return ResourceManager.GetString("AboutWindow_VersionText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The licence file was not found..
+        /// </summary>
+        internal static string LicenseWindow_Error_FileMissing {
+            get {
+                return ResourceManager.GetString("LicenseWindow_Error_FileMissing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Checking for a new version....
+        /// </summary>
+        internal static string VersionCheckerWindow_Status_Checking {
+            get {
+                return ResourceManager.GetString("VersionCheckerWindow_Status_Checking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Version {0} is available at {1}.
+        /// </summary>
+        internal static string VersionCheckerWindow_Status_NewVersion {
+            get {
+                return ResourceManager.GetString("VersionCheckerWindow_Status_NewVersion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This is the newest version..
+        /// </summary>
+        internal static string VersionCheckerWindow_Status_UpToDate {
+            get {
+                return ResourceManager.GetString("VersionCheckerWindow_Status_UpToDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The check failed: {0}.
+        /// </summary>
+        internal static string VersionCheckerWindow_Status_Error {
+            get {
+                return ResourceManager.GetString("VersionCheckerWindow_Status_Error", resourceCulture);
+            }
+        }
+        
     }
 }

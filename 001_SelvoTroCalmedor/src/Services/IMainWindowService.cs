@@ -5,7 +5,7 @@ namespace SelvoTro.Calmedor.Services
     /// <summary>
     /// The main window, owner of the message boxes and of the other windows.
     /// </summary>
-    public interface IMainWindowService
+    internal interface IMainWindowService
     {
         ICalmedorView MainView { get; set; }
     }

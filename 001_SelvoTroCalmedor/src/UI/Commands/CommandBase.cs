@@ -9,7 +9,7 @@ namespace SelvoTro.Calmedor.UI.Commands
     /// </summary>
     public abstract class CommandBase : ICommand
     {
-        private bool isActive;
+        private bool isActive = true;
 
         public event EventHandler IsActiveChanged;
 

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using SelvoTro.Calmedor.UI.MenuItems;
 using SelvoTro.Calmedor.UI.Presenters;
-using ApplicationSettings = SelvoTro.Calmedor.Models.Settings.ApplicationSettings;
 
 namespace SelvoTro.Calmedor.UI.Views.MenuItems
 {

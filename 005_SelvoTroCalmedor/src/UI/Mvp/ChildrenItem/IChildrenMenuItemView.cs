@@ -11,4 +11,12 @@ namespace SelvoTro.Calmedor.UI.Mvp.ChildrenItem
         /// </summary>
         void AddChildren(IEnumerable<MenuItemModel> items);
     }
+
+    /// <summary>
+    /// A menu item with children, typed by its presenter.
+    /// </summary>
+    public interface IChildrenMenuItemView<TPresenter> : IChildrenMenuItemView, IView<TPresenter>
+        where TPresenter : class, IChildrenMenuItemPresenter
+    {
+    }
 }

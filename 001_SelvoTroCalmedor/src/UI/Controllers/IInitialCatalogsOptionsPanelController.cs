@@ -1,0 +1,8 @@
+using SelvoTro.Calmedor.UI.IViews;
+
+namespace SelvoTro.Calmedor.UI.Controllers
+{
+    internal interface IInitialCatalogsOptionsPanelController : IOptionsPageController<IInitialCatalogsOptionsPanelView>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using SelvoTro.Calmedor.UI.Presenters;
+
+namespace SelvoTro.Calmedor.UI.Views.OptionsPanels
+{
+    /// <summary>
+    /// Closes the generic base so the Windows Forms designer can open derived controls.
+    /// </summary>
+    internal class UiOptionsPanelBase : UserControlBase<UiOptionsPanelPresenter>
+    {
+    }
+}
