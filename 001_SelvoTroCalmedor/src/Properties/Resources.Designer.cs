@@ -93,6 +93,15 @@ namespace SelvoTro.Calmedor.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The version document has no entry for {0}..
+        /// </summary>
+        internal static string Error_VersionInformationNotFound {
+            get {
+                return ResourceManager.GetString("Error_VersionInformationNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Open catalog with {0}.
         /// </summary>
         internal static string FileLocationProvider_OpenCatalog_TitleBarText {

@@ -156,5 +156,15 @@ namespace SelvoTro.Calmedor.Config
             get { return (bool)this["checkAtStartup"]; }
             set { this["checkAtStartup"] = value; }
         }
+
+        /// <summary>
+        /// Address of the version document; the default is the local stand-in, stubs/update-server.
+        /// </summary>
+        [ConfigurationProperty("url", DefaultValue = "http://127.0.0.1:8470/versions.xml")]
+        public string Url
+        {
+            get { return (string)this["url"]; }
+            set { this["url"] = value; }
+        }
     }
 }
