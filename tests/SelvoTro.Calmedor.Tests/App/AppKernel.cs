@@ -5,6 +5,9 @@ using SelvoTro.Calmedor.CommandArguments;
 using SelvoTro.Calmedor.Config;
 using SelvoTro.Calmedor.Gates;
 using SelvoTro.Calmedor.Services;
+using SelvoTro.Calmedor.UI.Bubbles;
+using SelvoTro.Calmedor.UI.Commands;
+using SelvoTro.Calmedor.Versioning;
 
 namespace SelvoTro.Calmedor.Tests.App
 {
@@ -36,6 +39,13 @@ namespace SelvoTro.Calmedor.Tests.App
             kernel.Bind<IFileLocationProvider>().To<FileLocationProvider>().InSingletonScope();
             kernel.Bind<IMessagesService>().To<MessagesService>().InSingletonScope();
             kernel.Bind<ITasksCreator>().To<TasksCreator>().InSingletonScope();
+            kernel.Bind<ICalmedorVersionChecker>().To<CalmedorVersionChecker>().InSingletonScope();
+            kernel.Bind<IVersionCheckerStarter>().To<VersionCheckerStarter>();
+            kernel.Bind<IVersionCheckerWindowBubble>().To<VersionCheckerWindowBubble>().InSingletonScope();
+            kernel.Bind<IPresentersCreator>().To<PresentersCreator>().InSingletonScope();
+            kernel.Bind<IGuiCreator>().To<GuiCreator>().InSingletonScope();
+            kernel.Bind<ICommandPool>().To<CommandPool>().InSingletonScope();
+            kernel.Bind<IListViewItemCreator>().To<ListViewItemCreator>().InSingletonScope();
             kernel.Bind<IUiDispatcher>().ToConstant(new UiDispatcher()).InSingletonScope();
             return kernel;
         }

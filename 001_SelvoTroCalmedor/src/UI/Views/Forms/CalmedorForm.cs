@@ -64,6 +64,9 @@ namespace SelvoTro.Calmedor.UI.Views.Forms
 
         private void CalmedorForm_Shown(object sender, EventArgs e)
         {
+            splitContainerTree.SplitterDistance = 250;
+            splitContainerItem.SplitterDistance = splitContainerItem.Height * 2 / 3;
+
             // The list follows the current item, so it listens before the tree fills and selects.
             itemChildren.ViewFirstShown();
             treeView.Presenter.ViewWasShown();
@@ -123,9 +126,6 @@ namespace SelvoTro.Calmedor.UI.Views.Forms
             FormClosing += CalmedorForm_FormClosing;
             FormClosed += CalmedorForm_FormClosed;
             ResumeLayout(false);
-
-            splitContainerTree.SplitterDistance = 250;
-            splitContainerItem.SplitterDistance = 430;
         }
     }
 }
