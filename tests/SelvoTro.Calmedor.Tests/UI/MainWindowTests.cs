@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Ninject;
 using SelvoTro.Calmedor.Catalogs;
+using SelvoTro.Calmedor.Config;
 using SelvoTro.Calmedor.Gates;
 using SelvoTro.Calmedor.Services;
 using SelvoTro.Calmedor.Tests.App;
@@ -75,6 +76,7 @@ namespace SelvoTro.Calmedor.Tests.UI
             IKernel kernel = AppKernel.Create();
             var messages = new AnsweringMessagesService();
             kernel.Bind<IMessagesService>().ToConstant(messages);
+            kernel.Get<ICalmedorConfiguration>().Initialize();
             kernel.Get<IOpenedCatalogs>().AddCatalog(new AzzCatalog("New", null, null, null, null, true));
             var presenter = kernel.Get<CalmedorPresenter>();
 
@@ -83,7 +85,7 @@ namespace SelvoTro.Calmedor.Tests.UI
             Assert.Single(messages.Shown);
 
             messages.Answer = false;
-            Assert.True(presenter.ViewClosing());
+            Assert.True(presenter.ViewClosing(), string.Join("; ", messages.Shown));
         }
     }
 }

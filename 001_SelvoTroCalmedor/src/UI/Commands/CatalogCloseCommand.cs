@@ -56,9 +56,9 @@ namespace SelvoTro.Calmedor.UI.Commands
 
         protected override void ExecuteInternal()
         {
+            var currentCatalog = currentItemService.CurrentCatalog;
             try
             {
-                var currentCatalog = currentItemService.CurrentCatalog;
 
                 if (currentCatalog == null)
                 {
@@ -80,7 +80,7 @@ namespace SelvoTro.Calmedor.UI.Commands
             }
             catch(Exception)
             {
-                statusService.SetTemporaryStatusText(CommandResources.StatusText_ErrorClosingCatalog);
+                statusService.SetTemporaryStatusText(String.Format(CommandResources.StatusText_ErrorClosingCatalog, currentCatalog.Catalog.Name));
                 throw;                
             }
         }

@@ -57,6 +57,7 @@ namespace SelvoTro.Calmedor.UI.Commands
 
         protected override void ExecuteInternal()
         {
+            IStoreLocation path = null;
             try
             {
                 IGate gate = loadedGates.DefaultGate;
@@ -68,7 +69,7 @@ namespace SelvoTro.Calmedor.UI.Commands
                 bool canceled;
                 // No previous location is passed, and if the user cancels the command ends without
                 // a status message.
-                IStoreLocation path = fileLocationProvider.RequestFileLocationForLoad(gate, null, out canceled);
+                path = fileLocationProvider.RequestFileLocationForLoad(gate, null, out canceled);
                 if (canceled)
                     return;
 
@@ -76,7 +77,7 @@ namespace SelvoTro.Calmedor.UI.Commands
             }
             catch
             {
-                statusService.SetTemporaryStatusText(CommandResources.StatusText_ErrorOpeningCatalog);
+                statusService.SetTemporaryStatusText(String.Format(CommandResources.StatusText_ErrorOpeningCatalog, path == null ? null : path.LocationName));
                 throw;
             }
         }

@@ -141,11 +141,9 @@ namespace SelvoTro.Calmedor.Zaz.Gates.FileGates
 
             FileLocation fileLocation = (FileLocation)storeLocation;
 
-            // Location and gate switch to the new target only once the write returns. Later
-            // SaveCatalog(box) calls then write to this same file.
+            // The box keeps its own gate and location: an export writes a copy, and
+            // CatalogSaver.SaveCatalogAs moves the box to the new target itself.
             Save(catalogBox.Catalog, fileLocation);
-            catalogBox.Gate = this;
-            catalogBox.Location = fileLocation;
         }
 
         private void Save(AzzCatalog catalog, FileLocation fileLocation)
