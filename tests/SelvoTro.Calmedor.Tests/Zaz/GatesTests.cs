@@ -62,8 +62,13 @@ namespace SelvoTro.Calmedor.Tests.Zaz
             IGate gate = CatalogFactory.Gate("Text Gate");
             string path = CatalogFactory.TempFile("txt");
 
-            gate.SaveCatalog(new CatalogBox(CatalogFactory.Create()), new FileLocation(path));
+            var box = new CatalogBox(CatalogFactory.Create());
+            gate.SaveCatalog(box, new FileLocation(path));
             string report = File.ReadAllText(path);
+
+            // An export writes a copy: the catalog keeps its own gate and location.
+            Assert.Null(box.Gate);
+            Assert.Null(box.Location);
 
             Assert.False(gate.CanLoad);
             Assert.Contains("Catalog: Home", report);
