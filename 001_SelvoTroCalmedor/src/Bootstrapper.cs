@@ -131,18 +131,18 @@ namespace SelvoTro.Calmedor
 //TEMP            kernel.Bind<ICatalogPropertiesView>().To<CatalogPropertiesForm>();
 //TEMP            kernel.Bind<IDiskCreatorView>().To<DiskCreatorForm>();
 //TEMP            kernel.Bind<IDiskPropertiesView>().To<DiskPropertiesForm>();
-//TEMP            kernel.Bind<IOptionsView>().To<OptionsForm>();
+            kernel.Bind<IOptionsView>().To<OptionsForm>();
             kernel.Bind<ISearchView>().To<SearchForm>();
 //TEMP            kernel.Bind<IVersionCheckerView>().To<VersionCheckerForm>();
 //TEMP            kernel.Bind<ILicenseView>().To<LicenseForm>();
 //TEMP            kernel.Bind<IAboutView>().To<AboutForm>();
 
-//TEMP            kernel.Bind<ICatalogsOptionsPanelView>().To<CatalogsOptionsPanel>();
+            kernel.Bind<ICatalogsOptionsPanelView>().To<CatalogsOptionsPanel>();
             kernel.Bind<IGatesOptionsPanelView>().To<GatesOptionsPanel>();
-//TEMP            kernel.Bind<IInitialCatalogsOptionsPanelView>().To<InitialCatalogsOptionsPanel>();
-//TEMP            kernel.Bind<IRecentCatalogsOptionsPanelView>().To<RecentCatalogsOptionsPanel>();
-//TEMP            kernel.Bind<IUiOptionsPanelView>().To<UiOptionsPanel>();
-//TEMP            kernel.Bind<IUpdateOptionsPanelView>().To<UpdateOptionsPanel>();
+            kernel.Bind<IInitialCatalogsOptionsPanelView>().To<InitialCatalogsOptionsPanel>();
+            kernel.Bind<IRecentCatalogsOptionsPanelView>().To<RecentCatalogsOptionsPanel>();
+            kernel.Bind<IUiOptionsPanelView>().To<UiOptionsPanel>();
+            kernel.Bind<IUpdateOptionsPanelView>().To<UpdateOptionsPanel>();
 
 //TEMP            kernel.Bind<IDiskContentPanelView>().To<DiskContentPanel>();
             kernel.Bind<IParentCatalogPanelView>().To<ParentCatalogPanel>();

@@ -56,9 +56,9 @@ namespace SelvoTro.Calmedor.UI.Presenters
             {
                 configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type = InitialCatalogType.FromLastSession;
             }
-            else
+            else if (view.IsSpecificCatalogsChecked)
             {
-                configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type = InitialCatalogType.None;
+                configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type = InitialCatalogType.SpecificCatalogs;
             }
         }
 
