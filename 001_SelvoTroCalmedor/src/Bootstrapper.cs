@@ -129,7 +129,7 @@ namespace SelvoTro.Calmedor
             kernel.Bind<ICalmedorView>().To<CalmedorForm>();
 //TEMP            kernel.Bind<ICatalogCreatorView>().To<CatalogCreatorForm>();
 //TEMP            kernel.Bind<ICatalogPropertiesView>().To<CatalogPropertiesForm>();
-//TEMP            kernel.Bind<IDiskCreatorView>().To<DiskCreatorForm>();
+            kernel.Bind<IDiskCreatorView>().To<DiskCreatorForm>();
 //TEMP            kernel.Bind<IDiskPropertiesView>().To<DiskPropertiesForm>();
 //TEMP            kernel.Bind<IOptionsView>().To<OptionsForm>();
             kernel.Bind<ISearchView>().To<SearchForm>();
@@ -144,9 +144,9 @@ namespace SelvoTro.Calmedor
 //TEMP            kernel.Bind<IUiOptionsPanelView>().To<UiOptionsPanel>();
 //TEMP            kernel.Bind<IUpdateOptionsPanelView>().To<UpdateOptionsPanel>();
 
-//TEMP            kernel.Bind<IDiskContentPanelView>().To<DiskContentPanel>();
+            kernel.Bind<IDiskContentPanelView>().To<DiskContentPanel>();
             kernel.Bind<IParentCatalogPanelView>().To<ParentCatalogPanel>();
-//TEMP            kernel.Bind<IDiskNamePanelView>().To<DiskNamePanel>();
+            kernel.Bind<IDiskNamePanelView>().To<DiskNamePanel>();
             kernel.Bind<IReadDiskPanelView>().To<ReadDiskPanel>();
 
             // Window-opening commands are keyed by their bubble type, so each bubble maps to

@@ -57,9 +57,14 @@ namespace SelvoTro.Calmedor.UI.Mvp.CommandedItem
                 statusService.SetTemporaryStatusText(command.Description);
         }
 
+        /// <summary>
+        /// Takes down only the description: a message that the command has shown meanwhile (the
+        /// menu closes after the click) stays.
+        /// </summary>
         public void MouseLeaved()
         {
-            statusService.ResetStatusText();
+            if (command != null && statusService.StatusText == command.Description)
+                statusService.ResetStatusText();
         }
 
         protected override void OnViewAssigned(EventArgs e)
