@@ -133,9 +133,9 @@ namespace SelvoTro.Calmedor
 //TEMP            kernel.Bind<IDiskPropertiesView>().To<DiskPropertiesForm>();
 //TEMP            kernel.Bind<IOptionsView>().To<OptionsForm>();
             kernel.Bind<ISearchView>().To<SearchForm>();
-//TEMP            kernel.Bind<IVersionCheckerView>().To<VersionCheckerForm>();
-//TEMP            kernel.Bind<ILicenseView>().To<LicenseForm>();
-//TEMP            kernel.Bind<IAboutView>().To<AboutForm>();
+            kernel.Bind<IVersionCheckerView>().To<VersionCheckerForm>();
+            kernel.Bind<ILicenseView>().To<LicenseForm>();
+            kernel.Bind<IAboutView>().To<AboutForm>();
 
 //TEMP            kernel.Bind<ICatalogsOptionsPanelView>().To<CatalogsOptionsPanel>();
             kernel.Bind<IGatesOptionsPanelView>().To<GatesOptionsPanel>();

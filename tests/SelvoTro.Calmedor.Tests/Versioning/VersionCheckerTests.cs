@@ -1,12 +1,19 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Ninject;
 using SelvoTro.Calmedor.Config;
 using SelvoTro.Calmedor.Services;
 using SelvoTro.Calmedor.Tests.App;
+using SelvoTro.Calmedor.UI.Bubbles;
+using SelvoTro.Calmedor.UI.Commands;
+using SelvoTro.Calmedor.UI.IViews;
+using SelvoTro.Calmedor.UI.Presenters;
+using SelvoTro.Calmedor.UI.Views.Forms;
 using SelvoTro.Calmedor.Versioning;
 using Xunit;
 
@@ -52,6 +59,56 @@ namespace SelvoTro.Calmedor.Tests.Versioning
             Assert.Same(e.Result.Error, e.Error);
             Assert.Null(e.Result.LatestVersion);
             Assert.False(e.Result.IsNewVersionAvailable);
+        }
+
+        [Fact]
+        public void TheMenuAndTheCheckAtStartShareOneWindow()
+        {
+            IKernel kernel = WindowKernel("http://127.0.0.1:" + FreePort() + "/versions.xml");
+
+            kernel.Get<VersionCheckCommand>().Execute();
+            kernel.Get<IVersionCheckerWindowBubble>().DisplayWindow();
+
+            VersionCheckerForm[] windows = Application.OpenForms.OfType<VersionCheckerForm>().ToArray();
+            Array.ForEach(windows, window => window.Close());
+            Assert.Single(windows);
+        }
+
+        [Fact]
+        public void OpeningTheWindowAgainRetriesAFailedCheck()
+        {
+            IKernel kernel = WindowKernel("http://127.0.0.1:" + FreePort() + "/versions.xml");
+            var checker = kernel.Get<ICalmedorVersionChecker>();
+
+            using (AutoResetEvent completed = new AutoResetEvent(false))
+            {
+                checker.CheckCompleted += (sender, e) => completed.Set();
+
+                for (int i = 0; i < 2; i++)
+                {
+                    var presenter = kernel.Get<IGuiCreator>().CreateWindow<IVersionCheckerView, VersionCheckerPresenter, VersionCheckerPresenter>();
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(null);
+                    presenter.ViewShown();
+                    SynchronizationContext.SetSynchronizationContext(context);
+
+                    Assert.True(completed.WaitOne(TimeSpan.FromSeconds(60)));
+                    presenter.ViewWasClosed();
+                }
+            }
+
+            Assert.IsType<WebException>(checker.LastCheckingResult.Error);
+        }
+
+        private static IKernel WindowKernel(string url)
+        {
+            IKernel kernel = AppKernel.Create();
+            kernel.Bind<IMessagesService>().ToConstant(new AnsweringMessagesService());
+            kernel.Bind<IVersionCheckerView>().To<VersionCheckerForm>();
+            var configuration = kernel.Get<ICalmedorConfiguration>();
+            configuration.Initialize();
+            configuration.CalmedorConfig.Update.Url = url;
+            return kernel;
         }
 
         private static CheckCompletedEventArgs Check(IKernel kernel, string url)

@@ -59,13 +59,16 @@ namespace SelvoTro.Calmedor.UI.Bubbles
             if (!File.Exists(helpFilePath))
                 throw new HelpFileMissingException();
 
-            helpProcess = new Process();
-            helpProcess.StartInfo.FileName = helpFilePath;
+            Process process = new Process();
+            process.StartInfo.FileName = helpFilePath;
             // Without this the Process never raises Exited, and the handler would never release
             // it.
-            helpProcess.EnableRaisingEvents = true;
-            helpProcess.Exited += HandleProcessExited;
-            helpProcess.Start();
+            process.EnableRaisingEvents = true;
+            process.Exited += HandleProcessExited;
+            process.Start();
+            // Kept only once started: a process that failed to start has no state to ask, and
+            // would make every later call fail in CloseProcessIfRunning.
+            helpProcess = process;
         }
 
         private void HandleProcessExited(object sender, EventArgs e)

@@ -14,8 +14,12 @@ namespace SelvoTro.Calmedor.UI.Commands
             get { return CommandResources.VersionCheckCommand_Description; }
         }
 
-        public VersionCheckCommand(VersionCheckerWindowBubble windowBubble, IMessagesService messagesService)
-            : base(windowBubble, messagesService)
+        /// <summary>
+        /// Takes the bubble bound as IVersionCheckerWindowBubble, the one the check at start also
+        /// uses, so the menu and the start share one window.
+        /// </summary>
+        public VersionCheckCommand(IVersionCheckerWindowBubble windowBubble, IMessagesService messagesService)
+            : base((VersionCheckerWindowBubble)windowBubble, messagesService)
         {
         }
     }

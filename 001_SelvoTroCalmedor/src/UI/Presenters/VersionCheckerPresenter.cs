@@ -8,8 +8,8 @@ using SelvoTro.Calmedor.Versioning;
 namespace SelvoTro.Calmedor.UI.Presenters
 {
     /// <summary>
-    /// Shows the running version and what the version check found. A check that already ran is
-    /// shown at once; otherwise one is started. Its completion may arrive on another thread.
+    /// Shows the running version and what the version check found. A check that already succeeded
+    /// is shown at once; otherwise one is started. Its completion may arrive on another thread.
     /// </summary>
     internal class VersionCheckerPresenter : WindowPresenterBase<IVersionCheckerView>
     {
@@ -40,7 +40,8 @@ namespace SelvoTro.Calmedor.UI.Presenters
                 view.CurrentVersion = applicationService.GetCurrentVersion().ToString();
                 versionChecker.CheckCompleted += HandleCheckCompleted;
 
-                if (versionChecker.LastCheckingResult != null && !versionChecker.IsBusy)
+                // A failed check is run again rather than shown, so opening the window retries.
+                if (versionChecker.LastCheckingResult != null && versionChecker.LastCheckingResult.Error == null && !versionChecker.IsBusy)
                 {
                     DisplayResult(versionChecker.LastCheckingResult);
                     return;

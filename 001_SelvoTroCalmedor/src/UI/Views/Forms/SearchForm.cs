@@ -18,6 +18,7 @@ namespace SelvoTro.Calmedor.UI.Views.Forms
         private TextBox textBoxSearchPattern;
         private Button buttonSearch;
         private DataGridView dataGridViewSearchResults;
+        private DataGridViewImageColumn dataGridViewImageColumnIcon;
         private StatusStrip statusStrip1;
         private ToolStripStatusLabel toolStripStatusLabelStatusText;
         private ToolStripProgressBar toolStripProgressBarProgress;
@@ -326,6 +327,7 @@ namespace SelvoTro.Calmedor.UI.Views.Forms
             textBoxSearchPattern = new TextBox();
             buttonSearch = new Button();
             dataGridViewSearchResults = new DataGridView();
+            dataGridViewImageColumnIcon = new DataGridViewImageColumn();
             statusStrip1 = new StatusStrip();
             toolStripStatusLabelStatusText = new ToolStripStatusLabel();
             toolStripProgressBarProgress = new ToolStripProgressBar();
@@ -385,6 +387,9 @@ namespace SelvoTro.Calmedor.UI.Views.Forms
             dataGridViewSearchResults.BackgroundColor = Color.White;
             dataGridViewSearchResults.BorderStyle = BorderStyle.Fixed3D;
             dataGridViewSearchResults.CellBorderStyle = DataGridViewCellBorderStyle.None;
+            // Mono generates no column for the byte[] icon data, so the image column is declared
+            // here; a bound column with the same DataPropertyName is not generated twice.
+            dataGridViewSearchResults.Columns.Add(dataGridViewImageColumnIcon);
             dataGridViewSearchResults.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = SystemColors.Window;
@@ -400,6 +405,11 @@ namespace SelvoTro.Calmedor.UI.Views.Forms
             dataGridViewSearchResults.RowTemplate.Height = 17;
             dataGridViewSearchResults.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dataGridViewSearchResults.CellDoubleClick += dataGridViewSearchResults_CellDoubleClick;
+            // 
+            // dataGridViewImageColumnIcon
+            // 
+            dataGridViewImageColumnIcon.DataPropertyName = "Icon";
+            dataGridViewImageColumnIcon.Name = "Icon";
             // 
             // statusStrip1
             // 
