@@ -127,10 +127,10 @@ namespace SelvoTro.Calmedor
             // Views have no scope, so each resolution creates a new form or panel. A window can
             // then be opened again after an earlier instance was closed and disposed.
             kernel.Bind<ICalmedorView>().To<CalmedorForm>();
-//TEMP            kernel.Bind<ICatalogCreatorView>().To<CatalogCreatorForm>();
-//TEMP            kernel.Bind<ICatalogPropertiesView>().To<CatalogPropertiesForm>();
+            kernel.Bind<ICatalogCreatorView>().To<CatalogCreatorForm>();
+            kernel.Bind<ICatalogPropertiesView>().To<CatalogPropertiesForm>();
 //TEMP            kernel.Bind<IDiskCreatorView>().To<DiskCreatorForm>();
-//TEMP            kernel.Bind<IDiskPropertiesView>().To<DiskPropertiesForm>();
+            kernel.Bind<IDiskPropertiesView>().To<DiskPropertiesForm>();
 //TEMP            kernel.Bind<IOptionsView>().To<OptionsForm>();
             kernel.Bind<ISearchView>().To<SearchForm>();
 //TEMP            kernel.Bind<IVersionCheckerView>().To<VersionCheckerForm>();

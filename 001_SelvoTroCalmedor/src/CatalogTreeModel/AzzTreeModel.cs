@@ -186,6 +186,7 @@ namespace SelvoTro.Calmedor.CatalogTreeModel
             AzzCatalogNode result = nodeList.CreateNode(catalog);
 
             root.Nodes.Add(result);
+            catalog.Catalog.Changed += HandleCatalogChanged;
 
             return result;
         }
@@ -200,8 +201,20 @@ namespace SelvoTro.Calmedor.CatalogTreeModel
 
             AzzNode catalogNode = nodeList[catalog.Catalog];
 
+            catalog.Catalog.Changed -= HandleCatalogChanged;
             catalogNode.Parent.Nodes.Remove(catalogNode);
             nodeList.RemoveNode(catalogNode);
+        }
+
+        /// <summary>
+        /// A catalog raises Changed for its own edits and for its disks', so the tree shows names
+        /// and change marks edited outside it, for example in a properties window.
+        /// </summary>
+        private void HandleCatalogChanged(object sender, EventArgs e)
+        {
+            AzzNode node = GetNode((AzzCatalog)sender);
+            if (node != null)
+                OnNodesChanged(new TreeModelEventArgs(TreePath.Empty, null, new object[] { node }));
         }
 
         public AzzDiskNode AddDisk(CatalogBox catalog, AzzDisk disk)

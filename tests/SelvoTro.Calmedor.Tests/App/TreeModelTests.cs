@@ -121,6 +121,27 @@ namespace SelvoTro.Calmedor.Tests.App
         }
 
         [Fact]
+        public void EditingAnOpenCatalogOrItsDiskTellsTheTreeUntilTheCatalogIsRemoved()
+        {
+            var model = new AzzTreeModel();
+            var box = new CatalogBox(CatalogFactory.Create());
+            AzzCatalogNode catalogNode = model.AddCatalog(box);
+            var changes = new List<TreeModelEventArgs>();
+            model.NodesChanged += (sender, e) => changes.Add(e);
+
+            box.Catalog.Name = "Office";
+            box.Catalog.GetDisks()[1].Name = "Tunes";
+
+            Assert.Equal(2, changes.Count);
+            Assert.All(changes, change => Assert.Equal(new object[] { catalogNode }, change.Children));
+
+            model.RemoveCatalog(box);
+            box.Catalog.Name = "Home";
+
+            Assert.Equal(2, changes.Count);
+        }
+
+        [Fact]
         public void TheNodeOfAnItemIsFoundAndItsPathRunsFromTheCatalogDown()
         {
             var model = new AzzTreeModel();

@@ -66,7 +66,8 @@ namespace SelvoTro.Calmedor.UI.Presenters
 
                 if (catalog.Name != name)
                     catalog.Name = name;
-                if (catalog.Description != view.ItemDescription)
+                // The item keeps an empty description as null, the view as an empty string.
+                if ((catalog.Description ?? string.Empty) != view.ItemDescription)
                     catalog.Description = view.ItemDescription;
                 if (catalog.Image != view.ItemImage)
                     catalog.Image = view.ItemImage;

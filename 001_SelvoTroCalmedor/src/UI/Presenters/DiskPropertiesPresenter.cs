@@ -61,7 +61,8 @@ namespace SelvoTro.Calmedor.UI.Presenters
 
                 if (disk.Name != name)
                     disk.Name = name;
-                if (disk.Description != view.ItemDescription)
+                // The item keeps an empty description as null, the view as an empty string.
+                if ((disk.Description ?? string.Empty) != view.ItemDescription)
                     disk.Description = view.ItemDescription;
                 if (disk.Image != view.ItemImage)
                     disk.Image = view.ItemImage;
