@@ -19,7 +19,5 @@ namespace SelvoTro.Calmedor.UI.IViews
         /// On the last page Next becomes Finish.
         /// </summary>
         bool IsLastPage { set; }
-
-        bool CancelEnabled { set; }
     }
 }

@@ -58,11 +58,6 @@ namespace SelvoTro.Calmedor.UI.Views.Forms
             set { buttonNext.Text = value ? finishText : nextText; }
         }
 
-        public bool CancelEnabled
-        {
-            set { buttonCancel.Enabled = value; }
-        }
-
         private void buttonBack_Click(object sender, EventArgs e)
         {
             Presenter.BackButtonClicked();
