@@ -44,7 +44,7 @@ namespace SelvoTro.Calmedor.Config
         {
             try
             {
-                configuration.Save(ConfigurationSaveMode.Modified);
+                configuration.Save(ConfigurationSaveMode.Full);
             }
             catch (ConfigurationErrorsException ex)
             {

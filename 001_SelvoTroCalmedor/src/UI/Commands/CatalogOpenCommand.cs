@@ -77,7 +77,7 @@ namespace SelvoTro.Calmedor.UI.Commands
             }
             catch
             {
-                statusService.SetTemporaryStatusText(String.Format(CommandResources.StatusText_ErrorOpeningCatalog, path == null ? null : path.LocationName));
+                statusService.SetTemporaryStatusText(String.Format(CommandResources.StatusText_ErrorOpeningCatalog, path));
                 throw;
             }
         }
