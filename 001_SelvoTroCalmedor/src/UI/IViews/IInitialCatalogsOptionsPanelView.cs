@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using SelvoTro.Calmedor.Catalogs;
 using SelvoTro.Calmedor.UI.Mvp;
 using SelvoTro.Calmedor.UI.Presenters;
 
@@ -10,5 +12,9 @@ namespace SelvoTro.Calmedor.UI.IViews
         bool IsFromLastSessionChecked { get; set; }
 
         bool IsSpecificCatalogsChecked { get; set; }
+
+        IEnumerable<CatalogStorageInfo> Catalogs { set; }
+
+        IEnumerable<CatalogStorageInfo> SelectedCatalogs { get; }
     }
 }

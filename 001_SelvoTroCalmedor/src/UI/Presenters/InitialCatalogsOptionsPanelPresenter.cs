@@ -1,7 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using SelvoTro.Calmedor.Catalogs;
 using SelvoTro.Calmedor.Config;
+using SelvoTro.Calmedor.Gates;
+using SelvoTro.Calmedor.Services;
 using SelvoTro.Calmedor.UI.Controllers;
 using SelvoTro.Calmedor.UI.IViews;
+using SelvoTro.Calmedor.Zaz.Gates;
 
 namespace SelvoTro.Calmedor.UI.Presenters
 {
@@ -12,15 +18,27 @@ namespace SelvoTro.Calmedor.UI.Presenters
     internal class InitialCatalogsOptionsPanelPresenter : OptionsPanelPresenterBase<IInitialCatalogsOptionsPanelView>, IInitialCatalogsOptionsPanelController
     {
         private readonly IConfigurationManager configurationManager;
+        private readonly ILoadedGates loadedGates;
+        private readonly IFileLocationProvider fileLocationProvider;
+        private readonly List<CatalogStorageInfo> catalogs = new List<CatalogStorageInfo>();
 
-        public InitialCatalogsOptionsPanelPresenter(IConfigurationManager configurationManager)
+        public InitialCatalogsOptionsPanelPresenter(IConfigurationManager configurationManager, ILoadedGates loadedGates, IFileLocationProvider fileLocationProvider)
         {
             if (configurationManager == null) throw new ArgumentNullException("configurationManager");
+            if (loadedGates == null) throw new ArgumentNullException("loadedGates");
+            if (fileLocationProvider == null) throw new ArgumentNullException("fileLocationProvider");
+
             this.configurationManager = configurationManager;
+            this.loadedGates = loadedGates;
+            this.fileLocationProvider = fileLocationProvider;
         }
 
         protected override void PopulateViewWithData()
         {
+            catalogs.Clear();
+            catalogs.AddRange(configurationManager.GetInitialCatalogs());
+            view.Catalogs = catalogs.ToArray();
+
             InitialCatalogType type = configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type;
             switch (type)
             {
@@ -48,8 +66,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
             if (view.IsNoCatalogsChecked)
             {
                 configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type = InitialCatalogType.None;
-                // Only the None choice empties the stored catalog list; the other branches keep
-                // it.
+                // The None choice empties the stored catalog list and From last session keeps it.
                 configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Catalogs.Clear();
             }
             else if (view.IsFromLastSessionChecked)
@@ -59,6 +76,11 @@ namespace SelvoTro.Calmedor.UI.Presenters
             else if (view.IsSpecificCatalogsChecked)
             {
                 configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type = InitialCatalogType.SpecificCatalogs;
+                // The list as shown, with the gate each catalog was added with, replaces the
+                // stored one.
+                configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Catalogs.Clear();
+                foreach (CatalogStorageInfo catalog in catalogs)
+                    configurationManager.AddInitialCatalog(catalog);
             }
         }
 
@@ -67,6 +89,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
             view.IsNoCatalogsChecked = false;
             view.IsFromLastSessionChecked = false;
             view.IsSpecificCatalogsChecked = false;
+            view.Catalogs = new CatalogStorageInfo[0];
         }
 
         public void NoCatalogsWasChecked()
@@ -92,6 +115,36 @@ namespace SelvoTro.Calmedor.UI.Presenters
             if (IsInitializing)
                 return;
 
+            OnDataChanged(EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Asks for a catalog file as File > Open does, with the default gate; a file already in
+        /// the list is not added again.
+        /// </summary>
+        public void AddCatalogWasClicked()
+        {
+            bool canceled;
+            IStoreLocation location = fileLocationProvider.RequestFileLocationForLoad(loadedGates.DefaultGate, null, out canceled);
+            if (canceled)
+                return;
+
+            if (catalogs.Any(catalog => catalog.Location.Equals(location)))
+                return;
+
+            catalogs.Add(new CatalogStorageInfo(location, loadedGates.DefaultGate.Name));
+            view.Catalogs = catalogs.ToArray();
+            OnDataChanged(EventArgs.Empty);
+        }
+
+        public void RemoveCatalogWasClicked()
+        {
+            CatalogStorageInfo[] selected = view.SelectedCatalogs.ToArray();
+            if (selected.Length == 0)
+                return;
+
+            catalogs.RemoveAll(selected.Contains);
+            view.Catalogs = catalogs.ToArray();
             OnDataChanged(EventArgs.Empty);
         }
     }

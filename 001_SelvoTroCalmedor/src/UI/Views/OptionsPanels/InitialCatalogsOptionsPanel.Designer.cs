@@ -50,10 +50,13 @@ namespace SelvoTro.Calmedor.UI.Views.OptionsPanels
             resources.ApplyResources(this.buttonRemoveCatalog, "buttonRemoveCatalog");
             this.buttonRemoveCatalog.Name = "buttonRemoveCatalog";
             this.buttonRemoveCatalog.UseVisualStyleBackColor = true;
+            this.buttonRemoveCatalog.Click += new System.EventHandler(this.buttonRemoveCatalog_Click);
             resources.ApplyResources(this.buttonAddCatalog, "buttonAddCatalog");
             this.buttonAddCatalog.Name = "buttonAddCatalog";
             this.buttonAddCatalog.UseVisualStyleBackColor = true;
+            this.buttonAddCatalog.Click += new System.EventHandler(this.buttonAddCatalog_Click);
             resources.ApplyResources(this.listBoxCatalogs, "listBoxCatalogs");
+            this.listBoxCatalogs.DisplayMember = "Location";
             this.listBoxCatalogs.FormattingEnabled = true;
             this.listBoxCatalogs.Name = "listBoxCatalogs";
             this.listBoxCatalogs.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
+using SelvoTro.Calmedor.Catalogs;
 using SelvoTro.Calmedor.UI.IViews;
 using SelvoTro.Calmedor.UI.Presenters;
 
@@ -25,6 +28,17 @@ namespace SelvoTro.Calmedor.UI.Views.OptionsPanels
         {
             get { return radioButtonSpecificCatalogs.Checked; }
             set { radioButtonSpecificCatalogs.Checked = value; }
+        }
+
+        public IEnumerable<CatalogStorageInfo> Catalogs
+        {
+            // Each catalog is shown by its location (the list's DisplayMember).
+            set { listBoxCatalogs.DataSource = value; }
+        }
+
+        public IEnumerable<CatalogStorageInfo> SelectedCatalogs
+        {
+            get { return listBoxCatalogs.SelectedItems.Cast<CatalogStorageInfo>(); }
         }
 
         public InitialCatalogsOptionsPanel()
@@ -54,6 +68,16 @@ namespace SelvoTro.Calmedor.UI.Views.OptionsPanels
         private void radioButtonSpecificCatalogs_CheckedChanged(object sender, EventArgs e)
         {
             Presenter.SpecificCatalogsWasChecked();
+        }
+
+        private void buttonAddCatalog_Click(object sender, EventArgs e)
+        {
+            Presenter.AddCatalogWasClicked();
+        }
+
+        private void buttonRemoveCatalog_Click(object sender, EventArgs e)
+        {
+            Presenter.RemoveCatalogWasClicked();
         }
     }
 }
