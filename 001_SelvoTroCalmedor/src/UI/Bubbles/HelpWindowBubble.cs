@@ -61,6 +61,12 @@ namespace SelvoTro.Calmedor.UI.Bubbles
 
             Process process = new Process();
             process.StartInfo.FileName = helpFilePath;
+            // Mono does not hand a document to the desktop's opener, so on Unix xdg-open opens it.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                process.StartInfo.FileName = "xdg-open";
+                process.StartInfo.Arguments = "\"" + helpFilePath + "\"";
+            }
             // Without this the Process never raises Exited, and the handler would never release
             // it.
             process.EnableRaisingEvents = true;
