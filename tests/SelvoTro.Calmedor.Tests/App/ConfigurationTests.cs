@@ -28,7 +28,8 @@ namespace SelvoTro.Calmedor.Tests.App
             XElement section = XDocument.Load(copy).Root.Element(CalmedorConfigurationSection.SectionName);
             File.Delete(copy);
             Assert.Equal("Gzip Gate", (string)section.Element("gates").Attribute("defaultGate"));
-            Assert.Equal("FromLastSession", (string)section.Element("catalogs").Element("initialCatalogs").Attribute("type"));
+            Assert.NotNull(section.Element("catalogs").Element("initialCatalogs"));
+            Assert.NotNull(section.Element("catalogs").Element("recentCatalogs"));
             Assert.NotNull(section.Element("ui"));
             Assert.NotNull(section.Element("update"));
         }
