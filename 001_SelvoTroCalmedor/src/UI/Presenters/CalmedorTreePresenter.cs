@@ -431,14 +431,6 @@ namespace SelvoTro.Calmedor.UI.Presenters
                 // array is refused.
                 if (AllowToDrag(treeNodes))
                     view.StartDragDropMove();
-
-                if (treeNodes == null || treeNodes.Length <= 0)
-                    return;
-
-                if (treeNodes.Any(treeNode => treeNode == null || (treeNode.Tag == null || !(treeNode.Tag is AzzDiskNode))))
-                    return;
-
-                view.StartDragDropMove();
             }
             catch (Exception ex)
             {
