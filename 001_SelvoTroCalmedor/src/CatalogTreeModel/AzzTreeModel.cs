@@ -113,11 +113,8 @@ namespace SelvoTro.Calmedor.CatalogTreeModel
             if (treePath == null)
                 throw new ArgumentNullException("treePath");
 
-            // The empty path stands for the root, yet no children are returned for it here.
-            if (treePath.IsEmpty())
-                yield break;
-
-            AzzNode node = treePath.LastNode as AzzNode;
+            // The empty path stands for the root, whose children are the catalogs.
+            AzzNode node = treePath.IsEmpty() ? root : treePath.LastNode as AzzNode;
             if (node != null)
             {
                 if (node.Model != this) 

@@ -154,6 +154,7 @@ namespace SelvoTro.Calmedor.Tests.App
             AzzNode deepNode = model.GetNode(deep);
 
             Assert.Same(catalogNode, model.GetNode(box.Catalog));
+            Assert.Equal(new object[] { catalogNode }, model.GetChildren(TreePath.Empty).Cast<object>());
             Assert.Same(deep, deepNode.AzzItem);
             Assert.Equal(AzzNodeType.Directory, deepNode.NodeType);
             Assert.Equal(new object[] { catalogNode, model.GetNode(photos), model.GetNode(docs), deepNode }, model.GetPath(deepNode).FullPath);
@@ -196,6 +197,7 @@ namespace SelvoTro.Calmedor.Tests.App
             AddPage(model, "/gates");
 
             Assert.Equal(new[] { "catalogs", "gates" }, model.Nodes.Select(node => node.Item.Id));
+            Assert.Equal(model.Nodes, model.GetChildren(TreePath.Empty).Cast<TocNode>());
             TocNode catalogs = model.Nodes[0];
             Assert.Equal(new[] { "recent", "initial" }, catalogs.Nodes.Select(node => node.Item.Id));
             Assert.Equal(4, inserts.Count);

@@ -1,3 +1,7 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using Ninject;
 using SelvoTro.Calmedor.Catalogs;
@@ -72,6 +76,21 @@ namespace SelvoTro.Calmedor.Tests.UI
                 Assert.Single(messages.Shown);
                 Assert.False(catalog.IsChanged);
                 Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void DiskPropertiesKeepTheShownPictureWhenGivenDataThatIsNoImage()
+        {
+            using (var form = new DiskPropertiesForm())
+            using (var picture = new Bitmap(8, 8))
+            using (var stream = new MemoryStream())
+            {
+                picture.Save(stream, ImageFormat.Png);
+                form.ItemImage = new AzzImage(stream.ToArray(), "cover.png");
+
+                Assert.ThrowsAny<ArgumentException>(() => form.ItemImage = new AzzImage(new byte[] { 1, 2, 3 }, "notes.png"));
+                Assert.Equal(8, ((PictureBox)form.Controls.Find("pictureBoxImage", true)[0]).Image.Width);
             }
         }
     }

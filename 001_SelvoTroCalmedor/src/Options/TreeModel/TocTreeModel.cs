@@ -129,15 +129,8 @@ namespace SelvoTro.Calmedor.Options.TreeModel
                 throw new ArgumentNullException("treePath");
             }
 
-            // An empty path stands for the root itself, which this model reports as having no
-            // children.
-            if (treePath.IsEmpty())
-            {
-                //  No children on root node.
-                yield break;
-            }
-
-            var node = treePath.LastNode as TocNode;
+            // An empty path stands for the root itself, whose children are the top-level nodes.
+            var node = treePath.IsEmpty() ? root : treePath.LastNode as TocNode;
             if (node == null)
             {
                 throw new ForeignNodeException();

@@ -71,13 +71,17 @@ namespace SelvoTro.Calmedor.UI.Bubbles
 
             lock (synchronizer)
             {
+                // Checked again under the lock, since another call may have opened the window.
+                if (controller != null)
+                    return;
+
                 localController = guiCreator.CreateWindow<IDiskCreatorView, DiskCreatorPresenter, IWindowController>(mainWindowService.MainView);
                 localController.ViewClosed += HandleViewClosed;
-                localController.ShowView();
 
-                // The field is assigned only after ShowView, so a call during ShowView still finds
-                // it null.
+                // The field is assigned before ShowView, so a call during ShowView finds this
+                // window.
                 controller = localController;
+                localController.ShowView();
             }
         }
 

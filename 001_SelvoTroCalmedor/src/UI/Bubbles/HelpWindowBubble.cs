@@ -85,13 +85,11 @@ namespace SelvoTro.Calmedor.UI.Bubbles
                 // with the swap in DisplayWindow.
                 lock (synchronizer)
                 {
-                    // Exited from a viewer that DisplayWindow has since replaced must not dispose
-                    // or clear the current one.
+                    // The exited viewer is released; one that DisplayWindow has since replaced
+                    // must not clear the current one.
                     if (sender == helpProcess)
-                    {
-                        helpProcess.Dispose();
                         helpProcess = null;
-                    }
+                    ((Process)sender).Dispose();
                 }
             }
             catch (Exception exception)

@@ -45,13 +45,17 @@ namespace SelvoTro.Calmedor.UI.Bubbles
 
                 lock (searchControllerLock)
                 {
+                    // Checked again under the lock, since another call may have opened the window.
+                    if (controller != null)
+                        return;
+
                     localController = guiCreator.CreateWindow<ISearchView, SearchPresenter, IWindowController>(mainWindowService.MainView);
                     // The close handler clears the field; without it every later call would reuse
                     // a closed controller.
                     localController.ViewClosed += searchController_ViewClosed;
-                    localController.ShowView();
 
                     controller = localController;
+                    localController.ShowView();
                 }
             }
             else

@@ -51,12 +51,16 @@ namespace SelvoTro.Calmedor.UI.Bubbles
 
                 lock (synchronizer)
                 {
+                    // Checked again under the lock, since another call may have opened the window.
+                    if (controller != null)
+                        return;
+
                     localController = guiCreator.CreateWindow<IVersionCheckerView, VersionCheckerPresenter, IWindowController>(mainWindowService.MainView);
                     localController.ViewClosed += versionCheckerControllerViewClosedHandler;
-                    localController.ShowView();
 
-                    // Assigned after ShowView, so a repeat call during ShowView still sees null.
+                    // Assigned before ShowView, so a repeat call during ShowView finds this window.
                     controller = localController;
+                    localController.ShowView();
                 }
             }
             else

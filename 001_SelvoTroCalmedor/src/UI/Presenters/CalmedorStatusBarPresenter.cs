@@ -43,8 +43,8 @@ namespace SelvoTro.Calmedor.UI.Presenters
             statusService.StatusChanged += HandleStatusChanged;
             loadedGates.DefaultGateChanged += HandleDefaultGateChanged;
 
-            // Sets the default gate text immediately, since the change event fires only on later
-            // changes.
+            // Sets both texts immediately, since the change events fire only on later changes.
+            view.StatusText = statusService.StatusText;
             view.StatusDefaultGateName = FormatDefaultGateStatusText();
         }
 

@@ -82,6 +82,9 @@ namespace SelvoTro.Calmedor.UI.UserControls
 
         private void DisplayImage(AzzImage image)
         {
+            // Built first, so data that is no image leaves the shown picture as it was.
+            Image newImage = image == null ? null : image.ToImage();
+
             // The box disposes the Image it was showing, so that Image must not be used elsewhere
             // after a change.
             if (pictureBoxImage.Image != null)
@@ -95,7 +98,7 @@ namespace SelvoTro.Calmedor.UI.UserControls
                 return;
             }
 
-            pictureBoxImage.Image = image.ToImage();
+            pictureBoxImage.Image = newImage;
             pictureBoxImage.BackgroundImage = null;
             buttonRemoveImage.Enabled = true;
         }
@@ -119,8 +122,9 @@ namespace SelvoTro.Calmedor.UI.UserControls
                         CopyStream(stream, temporaryStream);
                     }
 
-                    azzImage = new AzzImage(temporaryStream.ToArray(), Path.GetFileName(openFileDialog1.FileName));
-                    DisplayImage(azzImage);
+                    AzzImage image = new AzzImage(temporaryStream.ToArray(), Path.GetFileName(openFileDialog1.FileName));
+                    DisplayImage(image);
+                    azzImage = image;
                 }
             }
             catch (Exception ex)

@@ -661,7 +661,6 @@ namespace SelvoTro.Calmedor.UI.Views.FormModules
             this.closeToolStripMenuItem.Image = global::SelvoTro.Calmedor.Properties.Resources.close;
             this.closeToolStripMenuItem.Name = "closeToolStripMenuItem";
             this.closeToolStripMenuItem.Presenter = null;
-            this.closeToolStripMenuItem.Click += new System.EventHandler(this.deleteToolStripMenuItem_Click);
             // 
             // toolStripSeparator1
             // 
