@@ -37,7 +37,7 @@ namespace SelvoTro.Calmedor.Zaz
             if (value == null)
                 return null;
 
-            if (value is T)
+            if (value is T && destinationType == typeof(T))
                 return value;
 
             return base.ConvertTo(context, culture, value, destinationType);

@@ -98,9 +98,12 @@ namespace SelvoTro.Calmedor.Zaz.Utils
                         continue;
                     }
 
-                    // In this loop a '\' is compared literally instead of escaping; only the
-                    // prefix loop honors escapes.
-                    if (currentPatternChar == '?' || currentPatternChar == text[textIndex])
+                    // A '\' makes the next character literal here too, as in the prefix loop.
+                    bool isEscaped = currentPatternChar == '\\' && patternIndex + 1 < patternCount;
+                    if (isEscaped)
+                        currentPatternChar = pattern[++patternIndex];
+
+                    if ((currentPatternChar == '?' && !isEscaped) || currentPatternChar == text[textIndex])
                     {
                         ++patternIndex;
                         ++textIndex;

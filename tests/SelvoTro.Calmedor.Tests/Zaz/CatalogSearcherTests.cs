@@ -73,6 +73,15 @@ namespace SelvoTro.Calmedor.Tests.Zaz
         }
 
         [Theory]
+        [InlineData("readme.md", "*\\.md", true)]
+        [InlineData("why?.txt", "*\\?.txt", true)]
+        [InlineData("whyx.txt", "*\\?.txt", false)]
+        public void WildcardEscapesAfterAStarAreLiteral(string text, string pattern, bool expected)
+        {
+            Assert.Equal(expected, SelvoTro.Calmedor.Zaz.Utils.Wildcard.Match(text, pattern, false));
+        }
+
+        [Theory]
         [InlineData("SearchCatalogName", "home", "Home")]
         [InlineData("SearchCatalogDescription", "my disks", "Home")]
         [InlineData("SearchDiskName", "music", "Music")]
