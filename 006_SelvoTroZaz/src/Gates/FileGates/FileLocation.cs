@@ -49,8 +49,9 @@ namespace SelvoTro.Zaz.Gates.FileGates
 
         public override int GetHashCode()
         {
-            // A null file name hashes like an empty string.
-            return fileName != null ? fileName.GetHashCode() : string.Empty.GetHashCode();
+            // Hashes with the comparer of Equals, so equal locations hash alike; a null file name
+            // hashes like an empty string.
+            return fileName != null ? System.StringComparer.InvariantCultureIgnoreCase.GetHashCode(fileName) : string.Empty.GetHashCode();
         }
     }
 }
