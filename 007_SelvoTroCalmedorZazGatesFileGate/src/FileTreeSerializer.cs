@@ -81,10 +81,10 @@ namespace SelvoTro.Calmedor.Zaz.Gates.FileGates
 
             // The name column shrinks by the width of the indent to keep the arrow column aligned.
             // For example, at level 2 with a 4-character indent, 8 characters of indent are
-            // followed by a 92-wide field, 100 in total.
+            // followed by a 92-wide field, 100 in total; an indent past 100 leaves no padding.
             int indentLength = indentLevel * serializationOptions.IndentString.Length;
 
-            string lineFormat = "{0,-" + (100 - indentLength) + "} -> {1,14:#,0} | {2,5} / {3,5} | {4,5} / {5,5}";
+            string lineFormat = "{0,-" + Math.Max(0, 100 - indentLength) + "} -> {1,14:#,0} | {2,5} / {3,5} | {4,5} / {5,5}";
             string directoryInfo = "[" + directory.Name + "]";
 
             if (directory.IsBroken)
@@ -141,7 +141,7 @@ namespace SelvoTro.Calmedor.Zaz.Gates.FileGates
 
             // The trailing blank cells keep file rows as wide as directory rows, which have count
             // columns there.
-            string lineFormat = "{0,-" + (100 - indentLength) + "} -> {1,14:#,0} |               |";
+            string lineFormat = "{0,-" + Math.Max(0, 100 - indentLength) + "} -> {1,14:#,0} |               |";
             string fileInfo = file.Name;
 
             if (file.IsBroken)

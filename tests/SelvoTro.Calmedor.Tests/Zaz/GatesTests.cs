@@ -81,6 +81,24 @@ namespace SelvoTro.Calmedor.Tests.Zaz
             File.Delete(path);
         }
 
+        [Fact]
+        public void TextGateWritesDirectoriesNestedPastTheNameColumn()
+        {
+            IGate gate = CatalogFactory.Gate("Text Gate");
+            string path = CatalogFactory.TempFile("txt");
+            AzzDirectory directory = CatalogFactory.Directory("level30", new System.Collections.Generic.List<AzzFile> { CatalogFactory.File("bottom.txt", 5) }, null);
+            for (int level = 29; level >= 1; level--)
+                directory = CatalogFactory.Directory("level" + level, null, new System.Collections.Generic.List<AzzDirectory> { directory });
+            var disk = new AzzDisk("Deep", null, "/media/deep", DriveType.Fixed) { RootDirectory = AzzRootDirectory.FromDirectory(CatalogFactory.Directory("deep", null, new System.Collections.Generic.List<AzzDirectory> { directory })) };
+
+            gate.SaveCatalog(new CatalogBox(new AzzCatalog("Nested", null, null, null, new[] { disk }, false)), new FileLocation(path));
+            string report = File.ReadAllText(path);
+            File.Delete(path);
+
+            Assert.Contains("[level30] ->", report);
+            Assert.Contains("bottom.txt ->", report);
+        }
+
         [Theory]
         [InlineData("<catalog name=\"x\"><disk name=\"d\">", "")]
         [InlineData("<library name=\"x\" />", "<library>")]
