@@ -172,8 +172,9 @@ namespace SelvoTro.Calmedor.Gates
 
             gatesByName.Remove(gate.Name);
 
-            // The default is cleared through the property so that DefaultGateChanged is raised.
-            if (defaultGate == gate)
+            // The default is cleared through the property so that DefaultGateChanged is raised;
+            // it is matched by name, as the stored gate was removed by name.
+            if (defaultGate != null && defaultGate.Name == gate.Name)
                 DefaultGate = null;
         }
 
