@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using SelvoTro.Calmedor.Zaz.CatalogModel;
@@ -86,10 +87,10 @@ namespace SelvoTro.Calmedor.Tests.Zaz
         {
             IGate gate = CatalogFactory.Gate("Text Gate");
             string path = CatalogFactory.TempFile("txt");
-            AzzDirectory directory = CatalogFactory.Directory("level30", new System.Collections.Generic.List<AzzFile> { CatalogFactory.File("bottom.txt", 5) }, null);
+            AzzDirectory directory = CatalogFactory.Directory("level30", new List<AzzFile> { CatalogFactory.File("bottom.txt", 5) }, null);
             for (int level = 29; level >= 1; level--)
-                directory = CatalogFactory.Directory("level" + level, null, new System.Collections.Generic.List<AzzDirectory> { directory });
-            var disk = new AzzDisk("Deep", null, "/media/deep", DriveType.Fixed) { RootDirectory = AzzRootDirectory.FromDirectory(CatalogFactory.Directory("deep", null, new System.Collections.Generic.List<AzzDirectory> { directory })) };
+                directory = CatalogFactory.Directory("level" + level, null, new List<AzzDirectory> { directory });
+            var disk = new AzzDisk("Deep", null, "/media/deep", DriveType.Fixed) { RootDirectory = AzzRootDirectory.FromDirectory(CatalogFactory.Directory("deep", null, new List<AzzDirectory> { directory })) };
 
             gate.SaveCatalog(new CatalogBox(new AzzCatalog("Nested", null, null, null, new[] { disk }, false)), new FileLocation(path));
             string report = File.ReadAllText(path);
