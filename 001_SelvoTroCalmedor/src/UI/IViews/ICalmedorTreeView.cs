@@ -24,7 +24,7 @@ namespace SelvoTro.Calmedor.UI.IViews
 
         ITreeModel Model { set; }
 
-        void StartEditingNode(int delay);
+        void StartEditingNode(int index);
 
         void StartDragDropMove();
     }

@@ -255,7 +255,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
         {
             // Must run before sorter.SortColumnIndex is updated, because it compares against the
             // previous column.
-            var newSortingDirection = CalulateNewSortingDirection(view.SortingDirection, columnIndex);
+            var newSortingDirection = CalculateNewSortingDirection(view.SortingDirection, columnIndex);
             view.SortingDirection = newSortingDirection;
 
             sorter.SortColumnIndex = columnIndex;
@@ -266,7 +266,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
             RefreshRowsBackgroundColor();
         }
 
-        private SortOrder CalulateNewSortingDirection(SortOrder sortingDirection, int newColumnIndex)
+        private SortOrder CalculateNewSortingDirection(SortOrder sortingDirection, int newColumnIndex)
         {
             // A new column always starts ascending; the same column toggles. Clicking column 2
             // three times gives Ascending, Descending, Ascending; None also becomes Ascending.

@@ -372,7 +372,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
             }
         }
 
-        public void ProeprtyMenuItemClicked()
+        public void PropertiesMenuItemClicked()
         {
             try
             {

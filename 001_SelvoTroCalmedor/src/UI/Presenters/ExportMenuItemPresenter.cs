@@ -44,7 +44,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
                 if (currentItemService.CurrentCatalog == null)
                     ClearDisplayedItems();
                 else
-                    RefreshDisplayedfItems();
+                    RefreshDisplayedItems();
             }
             catch (Exception exception)
             {
@@ -58,7 +58,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
         /// </summary>
         protected override void OnViewAssigned(EventArgs e)
         {
-            RefreshDisplayedfItems();
+            RefreshDisplayedItems();
 
             base.OnViewAssigned(e);
         }
@@ -98,7 +98,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
             view.ClearChildren();
         }
 
-        private void RefreshDisplayedfItems()
+        private void RefreshDisplayedItems()
         {
             // Items carry the gate itself as their value, which is what the click handler casts
             // back.

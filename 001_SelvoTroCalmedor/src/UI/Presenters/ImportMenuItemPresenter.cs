@@ -32,7 +32,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
         /// </summary>
         protected override void OnViewAssigned(EventArgs e)
         {
-            RefreshDisplayedfItems();
+            RefreshDisplayedItems();
 
             base.OnViewAssigned(e);
         }
@@ -65,7 +65,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
             base.ChildClicked(item);
         }
 
-        private void RefreshDisplayedfItems()
+        private void RefreshDisplayedItems()
         {
             var displayedItems = loadedGates.GetImportGates().Select(x => new MenuItemModel { Text = x.Name, Value = x });
 

@@ -399,7 +399,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
             view.ProgressBarVisible = true;
         }
 
-        public void CellDoubleClicked(int rowIndex, int coulumnIndex)
+        public void CellDoubleClicked(int rowIndex, int columnIndex)
         {
             if (!viewShown)
                 throw new ViewNotShownException();

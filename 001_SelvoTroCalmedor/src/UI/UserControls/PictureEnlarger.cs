@@ -48,7 +48,7 @@ namespace SelvoTro.Calmedor.UI.UserControls
             InitializeComponent();
         }
 
-        private void pictureBox1_Click(object sender, EventArgs e)
+        private void PictureEnlarger_Click(object sender, EventArgs e)
         {
             Shrink();
         }
@@ -193,7 +193,7 @@ namespace SelvoTro.Calmedor.UI.UserControls
             Size = new Size(100, 100);
             SizeMode = PictureBoxSizeMode.Zoom;
             Visible = false;
-            Click += pictureBox1_Click;
+            Click += PictureEnlarger_Click;
 
             ((ISupportInitialize)this).EndInit();
             ResumeLayout(false);

@@ -153,7 +153,7 @@ namespace SelvoTro.Calmedor.UI.Views.FormModules
 
         private void propertiesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Presenter.ProeprtyMenuItemClicked();
+            Presenter.PropertiesMenuItemClicked();
         }
 
         private void renameToolStripMenuItem_Click(object sender, EventArgs e)

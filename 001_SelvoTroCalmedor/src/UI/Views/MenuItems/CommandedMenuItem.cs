@@ -42,7 +42,7 @@ namespace SelvoTro.Calmedor.UI.Views.MenuItems
         {
             base.OnMouseLeave(e);
             if (Presenter != null)
-                Presenter.MouseLeaved();
+                Presenter.MouseLeft();
         }
     }
 }

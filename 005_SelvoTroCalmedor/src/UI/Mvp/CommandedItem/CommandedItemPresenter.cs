@@ -61,7 +61,7 @@ namespace SelvoTro.Calmedor.UI.Mvp.CommandedItem
         /// Takes down only the description: a message that the command has shown meanwhile (the
         /// menu closes after the click) stays.
         /// </summary>
-        public void MouseLeaved()
+        public void MouseLeft()
         {
             if (command != null && statusService.StatusText == command.Description)
                 statusService.ResetStatusText();

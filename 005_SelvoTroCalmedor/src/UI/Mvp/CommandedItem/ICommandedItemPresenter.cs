@@ -11,6 +11,6 @@ namespace SelvoTro.Calmedor.UI.Mvp.CommandedItem
         ICommand Command { get; set; }
         void Clicked();
         void MouseEntered();
-        void MouseLeaved();
+        void MouseLeft();
     }
 }
