@@ -227,9 +227,7 @@ namespace SelvoTro.Calmedor.CatalogTreeModel
 
             AzzCatalogNode catalogNode = (AzzCatalogNode)nodeList[catalog.Catalog];
             // CreateNode already attaches the disk node to catalogNode.
-            AzzDiskNode node = nodeList.CreateNode(disk, catalogNode);
-
-            return node;
+            return nodeList.CreateNode(disk, catalogNode);
         }
 
         public void RemoveDisk(AzzDisk disk)

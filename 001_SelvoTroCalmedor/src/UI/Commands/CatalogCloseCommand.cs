@@ -43,8 +43,7 @@ namespace SelvoTro.Calmedor.UI.Commands
             this.statusService = statusService;
 
             // Sets the initial state here because the change event only covers later changes.
-            bool calculatedIsActive = CalculateActiveState();
-            InitializeIsActive(calculatedIsActive);
+            InitializeIsActive(CalculateActiveState());
 
             currentItemService.CurrentCalmedorItemChanged += HandleCurrentCalmedorItemChanged;
         }

@@ -43,8 +43,7 @@ namespace SelvoTro.Calmedor.UI.Commands
             this.catalogOpener = catalogOpener;
             this.statusService = statusService;
 
-            bool calculatedIsActive = CalculateActiveState();
-            InitializeIsActive(calculatedIsActive);
+            InitializeIsActive(CalculateActiveState());
 
             // Event registrations
             loadedGates.DefaultGateChanged += HandleDefaultGateChanged;

@@ -37,8 +37,7 @@ namespace SelvoTro.Calmedor.UI.Commands
             this.catalogSaver = catalogSaver;
             this.openedCatalogs = openedCatalogs;
 
-            bool calculatedIsActive = CalculateActiveState();
-            InitializeIsActive(calculatedIsActive);
+            InitializeIsActive(CalculateActiveState());
 
             openedCatalogs.CatalogsAdded += HandleCatalogsAdded;
             openedCatalogs.CatalogRemoved += HandleCatalogRemoved;

@@ -43,8 +43,7 @@ namespace SelvoTro.Calmedor.UI.Commands
             this.currentItemService = currentItemService;
             this.loadedGates = loadedGates;
 
-            bool calculatedIsActive = CalculateActiveState();
-            InitializeIsActive(calculatedIsActive);
+            InitializeIsActive(CalculateActiveState());
 
             currentItemService.CurrentCalmedorItemChanged += HandleCurrentCalmedorItemChanged;
         }

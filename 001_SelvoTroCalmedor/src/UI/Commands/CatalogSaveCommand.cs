@@ -36,8 +36,7 @@ namespace SelvoTro.Calmedor.UI.Commands
 
             // The active state is set once here, then kept in step by the CurrentCalmedorItemChanged
             // handler.
-            bool isActive = CalculateActiveState();
-            InitializeIsActive(isActive);
+            InitializeIsActive(CalculateActiveState());
 
             currentItemService.CurrentCalmedorItemChanged += HandleCurrentCalmedorItemChanged;
         }
@@ -73,8 +72,7 @@ namespace SelvoTro.Calmedor.UI.Commands
 
         private bool CalculateActiveState()
         {
-            CatalogBox catalog = currentItemService.CurrentCatalog;
-            return catalog != null;
+            return currentItemService.CurrentCatalog != null;
         }
     }
 }

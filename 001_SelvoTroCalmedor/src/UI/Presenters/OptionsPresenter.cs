@@ -248,17 +248,15 @@ namespace SelvoTro.Calmedor.UI.Presenters
         /// </summary>
         private IOptionsPage[] CreatePages()
         {
-            IOptionsPage[] pages = new IOptionsPage[]
-                                   {
-                                       new UiOptionsPage(guiCreator),
-                                       new CatalogsOptionsPage(guiCreator),
-                                       new RecentCatalogsOptionsPage(guiCreator),
-                                       new InitialCatalogsOptionsPage(guiCreator),
-                                       new GatesOptionsPage(guiCreator),
-                                       new UpdateOptionsPage(guiCreator)
-                                   };
-
-            return pages;
+            return new IOptionsPage[]
+                   {
+                       new UiOptionsPage(guiCreator),
+                       new CatalogsOptionsPage(guiCreator),
+                       new RecentCatalogsOptionsPage(guiCreator),
+                       new InitialCatalogsOptionsPage(guiCreator),
+                       new GatesOptionsPage(guiCreator),
+                       new UpdateOptionsPage(guiCreator)
+                   };
         }
     }
 }

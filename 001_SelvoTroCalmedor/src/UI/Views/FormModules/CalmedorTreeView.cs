@@ -101,7 +101,7 @@ namespace SelvoTro.Calmedor.UI.Views.FormModules
         {
             if (InvokeRequired)
             {
-                Invoke(new DisplayErrorDelegate(DisplayError), new object[] {ex});
+                Invoke(new DisplayErrorDelegate(DisplayError), ex);
                 return;
             }
 
@@ -203,8 +203,7 @@ namespace SelvoTro.Calmedor.UI.Views.FormModules
                     return;
                 }
 
-                TreeNodeAdv treeNode = GetTreeNode(value);
-                treeViewAdv1.SelectedNode = treeNode;
+                treeViewAdv1.SelectedNode = GetTreeNode(value);
             }
         }
 
@@ -242,20 +241,17 @@ namespace SelvoTro.Calmedor.UI.Views.FormModules
                 return null;
 
             TreePath path = treeModel.GetPath(node);
-            TreeNodeAdv treeNode = treeViewAdv1.FindNode(path);
-            return treeNode;
+            return treeViewAdv1.FindNode(path);
         }
 
         public void Collapse(AzzNode node)
         {
-            TreeNodeAdv treeNode = GetTreeNode(node);
-            treeNode.Collapse();
+            GetTreeNode(node).Collapse();
         }
 
         public void Expand(AzzNode node)
         {
-            TreeNodeAdv treeNode = GetTreeNode(node);
-            treeNode.Expand();
+            GetTreeNode(node).Expand();
         }
 
 
@@ -308,13 +304,10 @@ namespace SelvoTro.Calmedor.UI.Views.FormModules
             TreeNodeAdv destinationNode = treeViewAdv1.DropPosition.Node;
 
             // check if there are treeNodes to be moved
-            bool eventHasTreeNodeArray = e.Data.GetDataPresent(typeof(TreeNodeAdv[]));
-            TreeNodeAdv[] treeNodesToBeMoved;
-
-            if(!eventHasTreeNodeArray)
+            if (!e.Data.GetDataPresent(typeof(TreeNodeAdv[])))
                 return;
 
-            treeNodesToBeMoved = (TreeNodeAdv[])e.Data.GetData(typeof(TreeNodeAdv[]));
+            TreeNodeAdv[] treeNodesToBeMoved = (TreeNodeAdv[])e.Data.GetData(typeof(TreeNodeAdv[]));
 
             // set the destination node to parent destination node if the tree node is going to be dropped between nodes
             if (treeViewAdv1.DropPosition.Position != NodePosition.Inside)

@@ -80,8 +80,6 @@ namespace SelvoTro.Calmedor.UI.Views.Forms
             // Clicks on a header cell give an index of -1 and are ignored.
             if ((e.RowIndex >= 0) && (e.ColumnIndex >= 0))
             {
-                DataGridViewRow row = dataGridViewSearchResults.Rows[e.RowIndex];
-
                 Presenter.CellDoubleClicked(e.RowIndex, e.ColumnIndex);
             }
         }

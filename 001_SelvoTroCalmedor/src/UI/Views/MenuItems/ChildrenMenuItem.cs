@@ -29,13 +29,12 @@ namespace SelvoTro.Calmedor.UI.Views.MenuItems
             if (items == null)
                 return;
 
-            var possibilities = CreateToolStripMenuItems(items);
-            foreach (var possibility in possibilities)
+            foreach (var menuItem in CreateToolStripMenuItems(items))
             {
                 // Every sub-entry shares one handler; the sender identifies the one chosen.
-                possibility.Click += HandleItemClick;
+                menuItem.Click += HandleItemClick;
 
-                DropDownItems.Add(possibility);
+                DropDownItems.Add(menuItem);
             }
         }
 
