@@ -246,38 +246,38 @@ namespace SelvoTro.Calmedor.UI.Presenters
         {
             view.SearchResults = resultsDataView;
 
-            view.SetColumnHeaderText("Icon", string.Empty);
-            view.SetColumnHeaderText("Name", SearchResources.SearchWindow_ColumnName_Name);
-            view.SetColumnHeaderText("Size", SearchResources.SearchWindow_ColumnName_Size);
-            view.SetColumnHeaderText("DiskName", SearchResources.SearchWindow_ColumnName_DiskName);
-            view.SetColumnHeaderText("CatalogName", SearchResources.SearchWindow_ColumnName_CatalogName);
-            view.SetColumnHeaderText("FullName", SearchResources.SearchWindow_ColumnName_FullName);
+            view.SetColumnHeaderText(SearchResultsDataTable.ICON_COLUMN_NAME, string.Empty);
+            view.SetColumnHeaderText(SearchResultsDataTable.NAME_COLUMN_NAME, SearchResources.SearchWindow_ColumnName_Name);
+            view.SetColumnHeaderText(SearchResultsDataTable.SIZE_COLUMN_NAME, SearchResources.SearchWindow_ColumnName_Size);
+            view.SetColumnHeaderText(SearchResultsDataTable.DISK_NAME_COLUMN_NAME, SearchResources.SearchWindow_ColumnName_DiskName);
+            view.SetColumnHeaderText(SearchResultsDataTable.CATALOG_NAME_COLUMN_NAME, SearchResources.SearchWindow_ColumnName_CatalogName);
+            view.SetColumnHeaderText(SearchResultsDataTable.FULL_NAME_COLUMN_NAME, SearchResources.SearchWindow_ColumnName_FullName);
 
-            view.SetColumnWidth("Icon", 25);
-            view.SetColumnWidth("Name", 200);
-            view.SetColumnWidth("Size", 100);
-            view.SetColumnWidth("DiskName", 130);
-            view.SetColumnWidth("CatalogName", 130);
-            view.SetColumnWidth("FullName", 300);
+            view.SetColumnWidth(SearchResultsDataTable.ICON_COLUMN_NAME, 25);
+            view.SetColumnWidth(SearchResultsDataTable.NAME_COLUMN_NAME, 200);
+            view.SetColumnWidth(SearchResultsDataTable.SIZE_COLUMN_NAME, 100);
+            view.SetColumnWidth(SearchResultsDataTable.DISK_NAME_COLUMN_NAME, 130);
+            view.SetColumnWidth(SearchResultsDataTable.CATALOG_NAME_COLUMN_NAME, 130);
+            view.SetColumnWidth(SearchResultsDataTable.FULL_NAME_COLUMN_NAME, 300);
 
-            view.SetColumnPadding("Icon", 4, 0, 0, 0);
-            view.SetColumnPadding("Name", 0, 0, 4, 0);
-            view.SetColumnPadding("Size", 4, 0, 4, 0);
-            view.SetColumnPadding("DiskName", 4, 0, 4, 0);
-            view.SetColumnPadding("CatalogName", 4, 0, 4, 0);
-            view.SetColumnPadding("FullName", 4, 0, 4, 0);
+            view.SetColumnPadding(SearchResultsDataTable.ICON_COLUMN_NAME, 4, 0, 0, 0);
+            view.SetColumnPadding(SearchResultsDataTable.NAME_COLUMN_NAME, 0, 0, 4, 0);
+            view.SetColumnPadding(SearchResultsDataTable.SIZE_COLUMN_NAME, 4, 0, 4, 0);
+            view.SetColumnPadding(SearchResultsDataTable.DISK_NAME_COLUMN_NAME, 4, 0, 4, 0);
+            view.SetColumnPadding(SearchResultsDataTable.CATALOG_NAME_COLUMN_NAME, 4, 0, 4, 0);
+            view.SetColumnPadding(SearchResultsDataTable.FULL_NAME_COLUMN_NAME, 4, 0, 4, 0);
             
-            view.SetColumnHorizontalAlignment("Icon", TextAlign.Center);
-            view.SetColumnHorizontalAlignment("Name", TextAlign.Left);
-            view.SetColumnHorizontalAlignment("Size", TextAlign.Center);
-            view.SetColumnHorizontalAlignment("DiskName", TextAlign.Left);
-            view.SetColumnHorizontalAlignment("CatalogName", TextAlign.Left);
-            view.SetColumnHorizontalAlignment("FullName", TextAlign.Left);
+            view.SetColumnHorizontalAlignment(SearchResultsDataTable.ICON_COLUMN_NAME, TextAlign.Center);
+            view.SetColumnHorizontalAlignment(SearchResultsDataTable.NAME_COLUMN_NAME, TextAlign.Left);
+            view.SetColumnHorizontalAlignment(SearchResultsDataTable.SIZE_COLUMN_NAME, TextAlign.Center);
+            view.SetColumnHorizontalAlignment(SearchResultsDataTable.DISK_NAME_COLUMN_NAME, TextAlign.Left);
+            view.SetColumnHorizontalAlignment(SearchResultsDataTable.CATALOG_NAME_COLUMN_NAME, TextAlign.Left);
+            view.SetColumnHorizontalAlignment(SearchResultsDataTable.FULL_NAME_COLUMN_NAME, TextAlign.Left);
 
-            view.SetColumnFixed("Icon", true);
+            view.SetColumnFixed(SearchResultsDataTable.ICON_COLUMN_NAME, true);
             // Must stay in the table because CellDoubleClicked casts this column back to
             // AzzItemBase.
-            view.SetColumnVisible("Item", false);
+            view.SetColumnVisible(SearchResultsDataTable.ITEM_COLUMN_NAME, false);
         }
 
         public override void ViewWasClosed()
@@ -410,7 +410,7 @@ namespace SelvoTro.Calmedor.UI.Presenters
                 // underlying table.
                 DataRow r = resultsDataView[rowIndex].Row;
 
-                AzzItemBase item = (AzzItemBase)r["Item"];
+                AzzItemBase item = (AzzItemBase)r[SearchResultsDataTable.ITEM_COLUMN_NAME];
                 // Publishing the item as selected opens it elsewhere; the window is only hidden,
                 // so its results remain for the next time it is shown.
                 currentItemService.SelectedItem = item;
