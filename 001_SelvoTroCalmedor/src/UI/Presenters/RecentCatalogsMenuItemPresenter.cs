@@ -89,8 +89,8 @@ namespace SelvoTro.Calmedor.UI.Presenters
                 MessagesService.DisplayError(exception);
             }
 
-            // Reached on every path, including the early return's absence and after any caught
-            // exception, so the base handling always runs.
+            // Reached also after a caught exception, so the base handling runs unless the item
+            // holds no catalog.
             base.ChildClicked(item);
         }
 
