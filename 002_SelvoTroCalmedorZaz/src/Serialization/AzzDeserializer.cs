@@ -126,9 +126,9 @@ namespace SelvoTro.Calmedor.Zaz.Serialization
             // - Elements -
 
             List<AzzDisk> disks = new List<AzzDisk>();
-            AzzImage icon = null;
+            AzzImage image = null;
 
-            // A self-closing <catalog/> gives a catalog with no disks and no icon.
+            // A self-closing <catalog/> gives a catalog with no disks and no image.
             if (!isEmptyElement)
                 while (reader.Read())
                     if (reader.NodeType == XmlNodeType.Element)
@@ -141,7 +141,7 @@ namespace SelvoTro.Calmedor.Zaz.Serialization
 
                             // If several image children appear, the last one wins.
                             case "image":
-                                icon = DeserializeImage(reader);
+                                image = DeserializeImage(reader);
                                 break;
 
                             default:
@@ -160,8 +160,7 @@ namespace SelvoTro.Calmedor.Zaz.Serialization
 
             // A missing name attribute leaves an empty name, not null, unlike disks and
             // directories.
-            AzzCatalog catalog = new AzzCatalog(name, description, createdDate, icon, disks, false);
-            return catalog;
+            return new AzzCatalog(name, description, createdDate, image, disks, false);
         }
 
         private static AzzDisk DeserializeDisk(XmlReader reader)
@@ -541,13 +540,12 @@ namespace SelvoTro.Calmedor.Zaz.Serialization
             }
 
             // A missing timestamp becomes DateTime.MinValue.
-            AzzDirectory azzDirectoryResult = new AzzDirectory(name, description, image, broken,
-                                                               !created.HasValue ? DateTime.MinValue : created.Value,
-                                                               !modified.HasValue ? DateTime.MinValue : modified.Value,
-                                                               !accessed.HasValue ? DateTime.MinValue : accessed.Value,
-                                                               a.HasValue && a.Value, h.HasValue && h.Value, s.HasValue && s.Value, r.HasValue && r.Value,
-                                                               files, directories);
-            return azzDirectoryResult;
+            return new AzzDirectory(name, description, image, broken,
+                                    !created.HasValue ? DateTime.MinValue : created.Value,
+                                    !modified.HasValue ? DateTime.MinValue : modified.Value,
+                                    !accessed.HasValue ? DateTime.MinValue : accessed.Value,
+                                    a.HasValue && a.Value, h.HasValue && h.Value, s.HasValue && s.Value, r.HasValue && r.Value,
+                                    files, directories);
         }
 
         /// <summary>
@@ -717,13 +715,12 @@ namespace SelvoTro.Calmedor.Zaz.Serialization
                     }
 
             // A missing size becomes 0.
-            AzzFile azzFileFile = new AzzFile(name, description, image, broken,
-                                              !size.HasValue ? 0 : size.Value,
-                                              !created.HasValue ? DateTime.MinValue : created.Value,
-                                              !modified.HasValue ? DateTime.MinValue : modified.Value,
-                                              !accessed.HasValue ? DateTime.MinValue : accessed.Value,
-                                              a.HasValue && a.Value, h.HasValue && h.Value, s.HasValue && s.Value, r.HasValue && r.Value);
-            return azzFileFile;
+            return new AzzFile(name, description, image, broken,
+                               !size.HasValue ? 0 : size.Value,
+                               !created.HasValue ? DateTime.MinValue : created.Value,
+                               !modified.HasValue ? DateTime.MinValue : modified.Value,
+                               !accessed.HasValue ? DateTime.MinValue : accessed.Value,
+                               a.HasValue && a.Value, h.HasValue && h.Value, s.HasValue && s.Value, r.HasValue && r.Value);
         }
 
         /// <summary>
@@ -764,20 +761,17 @@ namespace SelvoTro.Calmedor.Zaz.Serialization
             if (data == null)
                 return null;
 
-            AzzImage azzImage = new AzzImage(data, fileName);
-            return azzImage;
+            return new AzzImage(data, fileName);
         }
 
         private static XmlReaderSettings CreateDefaultXmlReaderSettings()
         {
             // No DTD or schema settings are changed here, so the framework defaults apply.
-            XmlReaderSettings xmlReaderSettings = new XmlReaderSettings
-                                                  {
-                                                      IgnoreComments = true,
-                                                      IgnoreWhitespace = true
-                                                  };
-
-            return xmlReaderSettings;
+            return new XmlReaderSettings
+                   {
+                       IgnoreComments = true,
+                       IgnoreWhitespace = true
+                   };
         }
     }
 }
