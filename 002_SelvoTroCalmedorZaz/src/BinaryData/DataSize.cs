@@ -222,9 +222,9 @@ namespace SelvoTro.Calmedor.Zaz.BinaryData
         public bool Equals(DataSize size)
         {
             double thisValue = Convert(value, measurementUnit, DataMeasurementUnit.Bytes);
-            double valueValue = Convert(size.value, size.measurementUnit, DataMeasurementUnit.Bytes);
+            double otherValue = Convert(size.value, size.measurementUnit, DataMeasurementUnit.Bytes);
 
-            return thisValue == valueValue;
+            return thisValue == otherValue;
         }
 
         public override int GetHashCode()
@@ -272,9 +272,9 @@ namespace SelvoTro.Calmedor.Zaz.BinaryData
         public int CompareTo(DataSize dataSize)
         {
             double thisValue = Convert(value, measurementUnit, DataMeasurementUnit.Bytes);
-            double valueValue = Convert(dataSize.value, dataSize.measurementUnit, DataMeasurementUnit.Bytes);
+            double otherValue = Convert(dataSize.value, dataSize.measurementUnit, DataMeasurementUnit.Bytes);
 
-            return thisValue.CompareTo(valueValue);
+            return thisValue.CompareTo(otherValue);
         }
 
         #endregion

@@ -192,18 +192,18 @@ namespace SelvoTro.Calmedor.Zaz.CatalogModel
             // Sums each disk's counts and catalogued size into the catalog totals. Example: disks
             // with 3 and 5 files give TotalFiles 8.
             int newTotalFiles = 0;
-            int newtTotalDirs = 0;
+            int newTotalDirs = 0;
             long newTotalSize = 0;
 
             foreach(AzzDisk disk in disks)
             {
                 newTotalFiles += disk.TotalFiles;
-                newtTotalDirs += disk.TotalDirectories;
+                newTotalDirs += disk.TotalDirectories;
                 newTotalSize += disk.Size;
             }
 
             totalFiles = newTotalFiles;
-            totalDirs = newtTotalDirs;
+            totalDirs = newTotalDirs;
             totalUsedSpace = newTotalSize;
         }
     }

@@ -75,7 +75,7 @@ namespace SelvoTro.Calmedor.Zaz.CatalogModel
         /// <param name="file">The file to be added.</param>
         protected void AddFile(AzzFile file)
         {
-            // The parent link lets Util walk up to the root. A file added to two directories keeps
+            // The parent link lets GetParentDisk walk up to the root. A file added to two directories keeps
             // only the last one as parent.
             file.Parent = this;
             files.Add(file);

@@ -195,7 +195,7 @@ namespace SelvoTro.Calmedor.Zaz.CatalogModel
             // An empty name is accepted; only null is rejected.
             if (name == null)
             {
-                throw new ArgumentNullException(@"name");
+                throw new ArgumentNullException("name");
             }
 
             this.name = name;

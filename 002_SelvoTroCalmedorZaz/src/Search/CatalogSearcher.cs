@@ -173,7 +173,7 @@ namespace SelvoTro.Calmedor.Zaz.Search
         private void SetStatusText(string value, SearchState searchState)
         {
             statusText = value;
-            searchState.async.Post(e => OnStatusTextChanged((StatusTextChangedEventArgs)e), new StatusTextChangedEventArgs(value));
+            searchState.asyncOperation.Post(e => OnStatusTextChanged((StatusTextChangedEventArgs)e), new StatusTextChangedEventArgs(value));
         }
 
         private volatile int totalItemsCount;
@@ -246,7 +246,7 @@ namespace SelvoTro.Calmedor.Zaz.Search
         {
             AzzItemBase[] matchedItems = buffer.Count == 0 ? null : buffer.ToArray();
             buffer.Clear();
-            searchState.async.Post(e => OnProgressChanged((SearchProgressChangedEventArgs)e), new SearchProgressChangedEventArgs(progressPercent, matchedItems));
+            searchState.asyncOperation.Post(e => OnProgressChanged((SearchProgressChangedEventArgs)e), new SearchProgressChangedEventArgs(progressPercent, matchedItems));
         }
         #endregion
 
@@ -344,8 +344,8 @@ namespace SelvoTro.Calmedor.Zaz.Search
                     totalItemsCount += 1 + 2 * catalog.DiskCount + catalog.TotalDirectories + catalog.TotalFiles;
 
                 // The first events are posted here, from the calling thread.
-                searchState.async = AsyncOperationManager.CreateOperation(null);
-                searchState.async.Post(e => OnSearchStarted(EventArgs.Empty), null);
+                searchState.asyncOperation = AsyncOperationManager.CreateOperation(null);
+                searchState.asyncOperation.Post(e => OnSearchStarted(EventArgs.Empty), null);
                 SetStatusText(SearcherResources.StatusText_Searching, searchState);
                 ReportProgress(searchState);
 
@@ -443,7 +443,7 @@ namespace SelvoTro.Calmedor.Zaz.Search
                 state = SearcherState.Ready;
             }
 
-            searchState.async.PostOperationCompleted(e => OnSearchCompleted((SearchCompletedEventArgs)e), cancelled ? new SearchCompletedEventArgs(true) : new SearchCompletedEventArgs(error));
+            searchState.asyncOperation.PostOperationCompleted(e => OnSearchCompleted((SearchCompletedEventArgs)e), cancelled ? new SearchCompletedEventArgs(true) : new SearchCompletedEventArgs(error));
         }
 
         private void SearchCatalog(AzzCatalog catalog, SearchState searchState)

@@ -15,7 +15,7 @@ namespace SelvoTro.Calmedor.Zaz.Search
         /// <summary>
         /// Used to marshal notifications back to the context that started the search.
         /// </summary>
-        public AsyncOperation async;
+        public AsyncOperation asyncOperation;
         public int directoryDepth;
     }
 }

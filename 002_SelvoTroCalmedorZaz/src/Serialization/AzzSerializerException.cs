@@ -15,13 +15,13 @@ namespace SelvoTro.Calmedor.Zaz.Serialization
         /// Serializable and has the serialization constructor, so its message and inner exception
         /// survive serialization.
         /// </summary>
-        private static readonly string MESSAGE = XmlSerializerResources.InternalError_UnknownError;
+        private static readonly string DefaultMessage = XmlSerializerResources.InternalError_UnknownError;
 
         /// <summary>
         /// Initializes a new instance of the AzzSerializerException class.
         /// </summary>
         public AzzSerializerException()
-            : base (MESSAGE)
+            : base (DefaultMessage)
         {}
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace SelvoTro.Calmedor.Zaz.Serialization
         /// </summary>
         /// <param name="innerException">The exception that caused this error.</param>
         public AzzSerializerException(Exception innerException)
-            : base (MESSAGE, innerException)
+            : base (DefaultMessage, innerException)
         {}
 
         /// <summary>
