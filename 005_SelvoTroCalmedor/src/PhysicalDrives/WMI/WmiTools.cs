@@ -48,7 +48,7 @@ namespace SelvoTro.Calmedor.PhysicalDrives.WMI
 
             // Count walks the result set once, so sizing the list costs an extra pass over the WMI
             // results.
-            List<LogicalDiskInfo> list = new List<LogicalDiskInfo>((int)moc.Count);
+            List<LogicalDiskInfo> list = new List<LogicalDiskInfo>(moc.Count);
 
             foreach (ManagementObject o in moc)
             {
@@ -365,7 +365,7 @@ namespace SelvoTro.Calmedor.PhysicalDrives.WMI
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(s, q);
             ManagementObjectCollection moc = searcher.Get();
 
-            List<LogicalDiskInfo> list = new List<LogicalDiskInfo>((int)moc.Count);
+            List<LogicalDiskInfo> list = new List<LogicalDiskInfo>(moc.Count);
 
             // All properties are selected here, so indexing any of them is valid; unreported
             // values still come back null.
@@ -540,54 +540,53 @@ namespace SelvoTro.Calmedor.PhysicalDrives.WMI
             int min = 0;
             int sec = 0;
             int millisec = 0;
-            string dmtf = dmtfDate;
 
             // Null, empty or any length other than 25 yields DateTime.MinValue rather than an
             // exception.
-            if (String.IsNullOrEmpty(dmtf))
+            if (String.IsNullOrEmpty(dmtfDate))
             {
                 return DateTime.MinValue;
             }
-            if (dmtf.Length != 25)
+            if (dmtfDate.Length != 25)
             {
                 return DateTime.MinValue;
             }
 
-            string sub = dmtf.Substring(0, 4);
+            string sub = dmtfDate.Substring(0, 4);
             if (("****") != sub)
             {
                 // Non-numeric digits make Int32.Parse throw, and out-of-range values make the
                 // DateTime constructor throw.
                 year = Int32.Parse(sub);
             }
-            sub = dmtf.Substring(4, 2);
+            sub = dmtfDate.Substring(4, 2);
             if (("**") != sub)
             {
                 month = Int32.Parse(sub);
             }
-            sub = dmtf.Substring(6, 2);
+            sub = dmtfDate.Substring(6, 2);
             if (("**") != sub)
             {
                 day = Int32.Parse(sub);
             }
-            sub = dmtf.Substring(8, 2);
+            sub = dmtfDate.Substring(8, 2);
             if (("**") != sub)
             {
                 hour = Int32.Parse(sub);
             }
-            sub = dmtf.Substring(10, 2);
+            sub = dmtfDate.Substring(10, 2);
             if (("**") != sub)
             {
                 min = Int32.Parse(sub);
             }
-            sub = dmtf.Substring(12, 2);
+            sub = dmtfDate.Substring(12, 2);
             if (("**") != sub)
             {
                 sec = Int32.Parse(sub);
             }
             // Position 14 holds the dot; characters 15 to 17 are the first three of the six
             // microsecond digits, read as milliseconds.
-            sub = dmtf.Substring(15, 3);
+            sub = dmtfDate.Substring(15, 3);
             if (("***") != sub)
             {
                 millisec = Int32.Parse(sub);
@@ -595,8 +594,7 @@ namespace SelvoTro.Calmedor.PhysicalDrives.WMI
 
             // The UTC offset after character 21 is ignored, so the result has Kind Unspecified and
             // no offset adjustment.
-            DateTime dRetDateTime = new DateTime(year, month, day, hour, min, sec, millisec);
-            return dRetDateTime;
+            return new DateTime(year, month, day, hour, min, sec, millisec);
         }
     }
 }
