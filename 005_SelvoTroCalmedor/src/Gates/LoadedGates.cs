@@ -9,7 +9,7 @@ namespace SelvoTro.Calmedor.Gates
     using SelvoTro.Calmedor.Zaz.Gates;
 
     /// <summary>
-    ///   Contains the gates that were loaded by the <see cref="GatePluginsLoader" />.
+    ///   Contains the gates that were loaded by the <see cref="ApplicationLoading.Tasks.GatesTask" />.
     /// </summary>
     /// <remarks>
     ///   A gate can present itself in three different ways: as a load gate, as a save gate or both presentations.

@@ -31,7 +31,7 @@ namespace SelvoTro.Calmedor.Services
 
         public string DirectoryForSaveOrLoad { get; set; }
 
-        public string GetApplicationLoaction()
+        public string GetApplicationLocation()
         {
             return applicationService.GetApplicationLocation();
         }
@@ -48,7 +48,7 @@ namespace SelvoTro.Calmedor.Services
 
         private string GetDirectoryPath(string directory, bool createIfDoesNotExist)
         {
-            string path = fileDiskHelper.CombinePaths(GetApplicationLoaction(), directory);
+            string path = fileDiskHelper.CombinePaths(GetApplicationLocation(), directory);
 
             if (createIfDoesNotExist)
                 fileDiskHelper.EnsureDirectorySilent(path);

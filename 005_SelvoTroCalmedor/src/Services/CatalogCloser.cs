@@ -16,26 +16,26 @@ namespace SelvoTro.Calmedor.Services
     public class CatalogCloser : ICatalogCloser
     {
         private readonly IConfigurationManager configurationManager;
-        private readonly IOpenedCatalogs openedGatalogs;
+        private readonly IOpenedCatalogs openedCatalogs;
         private readonly IStatusService statusService;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="CatalogCloser"/> class.
         /// </summary>
         /// <param name="configurationManager">The <see cref="IConfigurationManager"/> instance.</param>
-        /// <param name="openedGatalogs">The <see cref="IOpenedCatalogs"/> instance.</param>
+        /// <param name="openedCatalogs">The <see cref="IOpenedCatalogs"/> instance.</param>
         /// <param name="statusService">The <see cref="IStatusService"/> instance.</param>
-        public CatalogCloser(IConfigurationManager configurationManager, IOpenedCatalogs openedGatalogs, IStatusService statusService)
+        public CatalogCloser(IConfigurationManager configurationManager, IOpenedCatalogs openedCatalogs, IStatusService statusService)
         {
             if (configurationManager == null)
                 throw new ArgumentNullException("configurationManager");
-            if (openedGatalogs == null)
-                throw new ArgumentNullException("openedGatalogs");
+            if (openedCatalogs == null)
+                throw new ArgumentNullException("openedCatalogs");
             if (statusService == null)
                 throw new ArgumentNullException("statusService");
 
             this.configurationManager = configurationManager;
-            this.openedGatalogs = openedGatalogs;
+            this.openedCatalogs = openedCatalogs;
             this.statusService = statusService;
         }
 
@@ -50,7 +50,7 @@ namespace SelvoTro.Calmedor.Services
 
             // The catalog leaves the opened list first. If the configuration update below throws,
             // it stays closed, the exception propagates and no status text is shown.
-            openedGatalogs.RemoveCatalog(catalogBox);
+            openedCatalogs.RemoveCatalog(catalogBox);
             RemoveFromInitialCatalogsListIfNecessary(catalogBox);
 
             string information = string.Format(CatalogsResources.CatalogCloser_StatusText_CatalogClosed, catalogBox.Catalog.Name);
@@ -67,7 +67,7 @@ namespace SelvoTro.Calmedor.Services
             if (catalogBox.Gate == null)
                 return;
 
-            // If the InitialCatalogs.Type is not 'last' then removing of the closed catalog
+            // If the InitialCatalogs.Type is not FromLastSession then removing of the closed catalog
             // from the InitialCatalogs is skipped.
             if (configurationManager.CalmedorConfig.Catalogs.InitialCatalogs.Type != InitialCatalogType.FromLastSession)
                 return;

@@ -17,7 +17,7 @@ namespace SelvoTro.Calmedor.Services
     /// </remarks>
     public class CatalogOpener : ICatalogOpener
     {
-        private readonly IOpenedCatalogs openedGatalogs;
+        private readonly IOpenedCatalogs openedCatalogs;
         private readonly IStatusService statusService;
         private readonly IFileLocationProvider fileLocationProvider;
         private readonly IConfigurationManager configurationManager;
@@ -25,14 +25,14 @@ namespace SelvoTro.Calmedor.Services
         /// <summary>
         /// Initializes a new instance of the <see cref="CatalogOpener"/> class.
         /// </summary>
-        /// <param name="openedGatalogs">The <see cref="IOpenedCatalogs"/> instance.</param>
+        /// <param name="openedCatalogs">The <see cref="IOpenedCatalogs"/> instance.</param>
         /// <param name="statusService">The <see cref="IStatusService"/> instance.</param>
         /// <param name="fileLocationProvider">The <see cref="IFileLocationProvider"/> instance.</param>
         /// <param name="configurationManager">The <see cref="IConfigurationManager"/> instance.</param>
-        public CatalogOpener(IOpenedCatalogs openedGatalogs, IStatusService statusService, IFileLocationProvider fileLocationProvider, IConfigurationManager configurationManager)
+        public CatalogOpener(IOpenedCatalogs openedCatalogs, IStatusService statusService, IFileLocationProvider fileLocationProvider, IConfigurationManager configurationManager)
         {
-            if (openedGatalogs == null)
-                throw new ArgumentNullException("openedGatalogs");
+            if (openedCatalogs == null)
+                throw new ArgumentNullException("openedCatalogs");
             if (statusService == null)
                 throw new ArgumentNullException("statusService");
             if (fileLocationProvider == null)
@@ -40,7 +40,7 @@ namespace SelvoTro.Calmedor.Services
             if (configurationManager == null)
                 throw new ArgumentNullException("configurationManager");
 
-            this.openedGatalogs = openedGatalogs;
+            this.openedCatalogs = openedCatalogs;
             this.statusService = statusService;
             this.fileLocationProvider = fileLocationProvider;
             this.configurationManager = configurationManager;
@@ -120,12 +120,12 @@ namespace SelvoTro.Calmedor.Services
             // The duplicate check uses the location reported by the loaded box, not the requested
             // one. It runs after loading, so the catalog has already been read when it is
             // rejected.
-            if (openedGatalogs.ContainsCatalogFromLocation(catalogBox.Location))
+            if (openedCatalogs.ContainsCatalogFromLocation(catalogBox.Location))
                 throw new CatalogAlreadyOpenedException(catalogBox.Catalog.Name, catalogBox.Location.ToString());
             
             // The catalog is registered before the configuration is updated, so a configuration
             // failure cannot undo the open.
-            openedGatalogs.AddCatalog(catalogBox);
+            openedCatalogs.AddCatalog(catalogBox);
             // The warnings list is discarded, so configuration errors during an open are
             // swallowed.
             AddRecentCatalogToConfiguration(gate, location, new List<Exception>());
@@ -136,7 +136,7 @@ namespace SelvoTro.Calmedor.Services
 
         /// <summary>
         /// The location is always added to the recent list, and to the initial list only when
-        /// InitialCatalogs.Type is Last. Exceptions are collected in warnings instead of being
+        /// InitialCatalogs.Type is FromLastSession. Exceptions are collected in warnings instead of being
         /// thrown.
         /// </summary>
         private void AddRecentCatalogToConfiguration(IGate gate, IStoreLocation location, ICollection<Exception> warnings)

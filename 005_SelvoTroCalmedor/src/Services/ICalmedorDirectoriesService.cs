@@ -7,7 +7,7 @@ namespace SelvoTro.Calmedor.Services
         /// </summary>
         string DirectoryForSaveOrLoad { get; set; }
 
-        string GetApplicationLoaction();
+        string GetApplicationLocation();
 
         /// <summary>
         /// When createIfDoesNotExist is false, the returned path may not exist yet.

@@ -14,11 +14,11 @@ namespace SelvoTro.Calmedor.Catalogs.Disks
     /// </summary>
     internal class DiskCrawler : IDiskCrawler
     {
-        private volatile bool isCrowlCanceled;
+        private volatile bool isCrawlCanceled;
 
-        public bool IsCrowlCanceled
+        public bool IsCrawlCanceled
         {
-            get { return isCrowlCanceled; }
+            get { return isCrawlCanceled; }
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace SelvoTro.Calmedor.Catalogs.Disks
                 throw new DirectoryNotFoundException(path);
 
             AzzDirectory rootDirectory = ReadDirectory(root);
-            if (isCrowlCanceled)
+            if (isCrawlCanceled)
                 return null;
 
             DriveInfo drive = FindDrive(root.FullName);
@@ -61,7 +61,7 @@ namespace SelvoTro.Calmedor.Catalogs.Disks
 
         public void CancelCrawl()
         {
-            isCrowlCanceled = true;
+            isCrawlCanceled = true;
         }
 
         private AzzDirectory ReadDirectory(DirectoryInfo info)
@@ -75,14 +75,14 @@ namespace SelvoTro.Calmedor.Catalogs.Disks
                 {
                     foreach (FileInfo file in info.GetFiles())
                     {
-                        if (isCrowlCanceled)
+                        if (isCrawlCanceled)
                             break;
                         files.Add(ReadFile(file));
                     }
 
                     foreach (DirectoryInfo directory in info.GetDirectories())
                     {
-                        if (isCrowlCanceled)
+                        if (isCrawlCanceled)
                             break;
                         directories.Add(ReadDirectory(directory));
                     }

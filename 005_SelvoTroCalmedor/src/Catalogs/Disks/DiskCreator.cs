@@ -70,7 +70,7 @@ namespace SelvoTro.Calmedor.Catalogs.Disks
                 error = exception;
             }
 
-            ScanDiskCompletedEventArgs e = new ScanDiskCompletedEventArgs(disk, error, scanCrawler.IsCrowlCanceled, null);
+            ScanDiskCompletedEventArgs e = new ScanDiskCompletedEventArgs(disk, error, scanCrawler.IsCrawlCanceled, null);
             scanOperation.PostOperationCompleted(state => OnScanDiskCompleted((ScanDiskCompletedEventArgs)state), e);
         }
 

@@ -4,7 +4,7 @@ namespace SelvoTro.Calmedor.Catalogs.Disks
 {
     public interface IDiskCrawler
     {
-        bool IsCrowlCanceled
+        bool IsCrawlCanceled
         {
             get;
         }
@@ -14,7 +14,7 @@ namespace SelvoTro.Calmedor.Catalogs.Disks
         /// </summary>
         AzzDisk Crawl(string path);
         /// <summary>
-        /// Requests cancellation; IsCrowlCanceled reports it to callers.
+        /// Requests cancellation; IsCrawlCanceled reports it to callers.
         /// </summary>
         void CancelCrawl();
     }
